@@ -1,0 +1,12 @@
+using Agilent.Physics;
+
+namespace Agilent.SAPhysics.PhysicsHardwareStatistics
+{
+	public class EventShim : PhysicsResultShim
+	{
+		public static CompleteEventHandler Create(CompleteEventHandler target)
+		{
+			return EventShim1.Create(target);
+		}
+	}
+}

@@ -1,0 +1,25 @@
+using Agilent.Physics;
+using SITranslate;
+using Agilent.SIHardware;
+using Agilent.SIHardware.Interfaces;
+
+namespace SIHADS {
+  /// <summary>
+  /// Summary description for SimDCControl.
+  /// </summary>
+  public class SimDCControl : LogicalMeasHW {
+    /// <summary>
+    /// Simulated control used without the device; it holds no state.
+    /// </summary>
+    public SimDCControl() {
+    }
+
+    public override ConnectionStatus initialize() {
+      // Always reports a good connection so startup proceeds.
+      return ConnectionStatus.csOk;
+    }
+
+    public override void shutdown() {
+    }
+  }
+}

@@ -1,0 +1,38 @@
+using Agilent.Physics;
+using Agilent.SAPhysics.Alignment;
+
+using SIHADS;
+namespace Agilent.SAPhysics.Alignment
+{
+  [AlignmentName("AbsoluteAmplitudeAlignment", 1)]
+  [PowerUpAlign(0)]
+  [AlignAllNow(1)]
+  [AlignmentGroup("SystemAlignment", 2)]
+  public class AbsoluteAmplitudeAlignment : AlignmentAlgorithm
+  {
+    protected bool m_AllowAlign;
+    protected IQSigAcq m_sigAcq = null;
+    protected DownConverter m_dc = null;
+
+    public string Name
+    {
+      get
+      {
+        return this.ToString();
+      }
+    }
+
+    /// <summary>
+    /// Returns false until m_AllowAlign is set; otherwise the status reporter's absolute amplitude
+    /// flag decides.
+    /// </summary>
+    public override bool AlignmentRequired(ITimeTemperatureStamp ttStamp)
+    {
+      if (!m_AllowAlign)
+      {
+        return false;
+      }
+      return StatusReporter.Instance.getInternalAlignmentRequired(StatusReporter.alignStatusType.ABSAMPALIGN);
+    }
+  }
+}
