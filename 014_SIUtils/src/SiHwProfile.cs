@@ -96,8 +96,8 @@ namespace SIUtils {
 							return "";
 						// Ensures a trailing backslash because makeFullName appends the file name
 						// directly.
-						if (path[path.Length - 1] != '\\')
-							path += '\\';
+						if (path[path.Length - 1] != Path.DirectorySeparatorChar)
+							path += Path.DirectorySeparatorChar;
 				}
 			}
 			catch (Exception ) {
@@ -124,7 +124,7 @@ namespace SIUtils {
 			// Depends on the working directory at construction time, not on where the assembly
 			// lives.
 			string dll_path = Directory.GetCurrentDirectory();
-			return dll_path + @"\profiles\";
+			return Path.Combine(dll_path, "profiles") + Path.DirectorySeparatorChar;
 		}
 		
 		public string[] findAll() {
@@ -157,7 +157,7 @@ namespace SIUtils {
 		
 		public static string getNiceName (string profile) {
 			string ret;
-			int pos = profile.LastIndexOf('\\');
+			int pos = profile.LastIndexOf(Path.DirectorySeparatorChar);
 			if (pos != -1) 
 				ret = profile.Remove	(0, pos+1);
 			else

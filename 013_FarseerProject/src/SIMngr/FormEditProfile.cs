@@ -162,7 +162,6 @@ namespace SIMngr
 			// buttonOK
 			// 
 			this.buttonOK.Anchor = (System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
-			this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.buttonOK.Location = new System.Drawing.Point(328, 256);
 			this.buttonOK.Name = "buttonOK";
 			this.buttonOK.TabIndex = 7;
@@ -207,7 +206,6 @@ namespace SIMngr
 			// buttonCancel
 			// 
 			this.buttonCancel.Anchor = (System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
-			this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.buttonCancel.Location = new System.Drawing.Point(416, 256);
 			this.buttonCancel.Name = "buttonCancel";
 			this.buttonCancel.TabIndex = 9;
@@ -421,7 +419,7 @@ namespace SIMngr
 				port = 0;
 				this.textBoxProfile.ReadOnly = true;
 				this.textBoxProfile.Text = profileName;
-				if (hwProfile.readProfile(profileName, ref port, ref id1Name, ref digVisa, ref id2Name, ref dcVisa, ref errorStr)) {
+				if (hwProfile.readProfile(profileName, out port, out id1Name, out digVisa, out id2Name, out dcVisa, out errorStr)) {
 					this.textBoxDigitizer.Text = digVisa;
 					this.textBoxDC.Text = dcVisa;
 					this.textBoxServerPort.Text = port.ToString();
@@ -484,7 +482,7 @@ namespace SIMngr
 				this.DialogResult = DialogResult.None;
 				return;
 			}
-			if (!hwProfile.createProfile(profileName, port, textBoxDigitizer.Text, textBoxDC.Text, ref errorStr)) {
+			if (!hwProfile.createProfile(profileName, port, textBoxDigitizer.Text, textBoxDC.Text, out errorStr)) {
 				System.Diagnostics.Trace.WriteLine(errorStr);
 				MessageBox.Show(this,errorStr,"Error saving profile",MessageBoxButtons.OK,MessageBoxIcon.Error);
 				this.DialogResult = DialogResult.None;

@@ -469,12 +469,12 @@ namespace SIMngr
 			string errorStr = string.Empty;
 
 			// Read Profile data
-			bool readOK = hwProfile.readProfile(currentProfile, ref port, ref solverDLLName, ref solverName, ref dcType, ref dcFile, ref errorStr);
+			bool readOK = hwProfile.readProfile(currentProfile, out port, out solverDLLName, out solverName, out dcType, out dcFile, out errorStr);
 
 			if (readOK)
 			{
 				linkLabelServerPort.Text = port.ToString();
-				linkLabelDC.Text = dcType;
+				linkLabelDC.Text = dcFile;
 				linkLabelDigitizer.Text = solverName;
 			}
 			else
