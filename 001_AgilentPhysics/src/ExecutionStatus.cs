@@ -21,6 +21,10 @@ namespace Agilent.Physics
 		/// <summary>
 		/// Request is done processing.
 		/// </summary>
-		Idle
+		Idle,
+		/// <summary>
+		/// Request is being aborted.
+		/// </summary>
+		Aborting
 	}
 }

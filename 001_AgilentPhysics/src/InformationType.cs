@@ -23,6 +23,11 @@ namespace Agilent.Physics
 		/// actual operation failed. This should only be referenced 
 		/// by informational messages.
 		/// </summary>
-		Information
+		Information,
+
+		/// <summary>
+		/// A note on how the request ran, such as an abort; not a failure.
+		/// </summary>
+		Note
 	}
 }

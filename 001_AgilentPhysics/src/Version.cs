@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.Serialization;
-using IVersion = Agilent.SAPhysics.Interfaces.IVersion;
+using IVersion = Agilent.Physics.IVersion;
 
 namespace Agilent.Physics
 {

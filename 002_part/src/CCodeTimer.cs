@@ -9,10 +9,17 @@ public class CCodeTimer
     string mMessage;
     // Class Methods
 #pragma warning disable 1591
-    [DllImport("Kernel32.dll", EntryPoint = "QueryPerformanceCounter")]
-    private static extern int QueryPerformanceCounter(out ulong countervalue);
-    [DllImport("Kernel32.dll", EntryPoint = "QueryPerformanceFrequency")]
-    private static extern int QueryPerformanceFrequency(out ulong frequency);
+    // The framework's own high-resolution counter, which every platform has.
+    private static int QueryPerformanceCounter(out ulong countervalue)
+    {
+        countervalue = (ulong)System.Diagnostics.Stopwatch.GetTimestamp();
+        return 1;
+    }
+    private static int QueryPerformanceFrequency(out ulong frequency)
+    {
+        frequency = (ulong)System.Diagnostics.Stopwatch.Frequency;
+        return 1;
+    }
 #pragma warning restore 1591
 
     public CCodeTimer(string message)

@@ -45,11 +45,14 @@ namespace Agilent.SAPhysics.AlignmentData
 				System.Collections.Specialized.ListDictionary channelDictionary = new System.Collections.Specialized.ListDictionary();
 				channelDictionary["port"] = 0;
 				channelDictionary["typeFilterLevel"] = "Full";
+				// The formatter takes only its own settings; "port" belongs to the channel.
+				System.Collections.Specialized.ListDictionary providerDictionary = new System.Collections.Specialized.ListDictionary();
+				providerDictionary["typeFilterLevel"] = "Full";
 
 				TcpChannel remotingChannel = new TcpChannel(
 					channelDictionary,
 					new BinaryClientFormatterSinkProvider(),
-					new BinaryServerFormatterSinkProvider(channelDictionary, null));
+					new BinaryServerFormatterSinkProvider(providerDictionary, null));
 
 				ChannelServices.RegisterChannel(remotingChannel);
 			}

@@ -1,4 +1,5 @@
 using System;
+using DataSource = Agilent.Physics.DataSource;
 using Agilent.Physics;
 
 //file:SAPhysics.Interfaces\IQPairs\IIQPairsParams.cs

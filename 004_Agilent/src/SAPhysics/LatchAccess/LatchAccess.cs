@@ -34,10 +34,13 @@ namespace Agilent.SAPhysics.LatchAccess
 				ListDictionary configurationProperties = new ListDictionary();
 				configurationProperties["port"] = 0;
 				configurationProperties["typeFilterLevel"] = "Full";
+				// The formatter takes only its own settings; "port" belongs to the channel.
+				ListDictionary providerProperties = new ListDictionary();
+				providerProperties["typeFilterLevel"] = "Full";
 
 				TcpChannel channel = new TcpChannel(configurationProperties,
 					new BinaryClientFormatterSinkProvider(),
-					new BinaryServerFormatterSinkProvider(configurationProperties, null));
+					new BinaryServerFormatterSinkProvider(providerProperties, null));
 
 				ChannelServices.RegisterChannel(channel);   
 			}

@@ -1,4 +1,5 @@
 using System;
+using DataSource = Agilent.Physics.DataSource;
 using System.Runtime.Serialization;
 using System.ComponentModel;
 using System.Text;
@@ -12,7 +13,7 @@ namespace Agilent.SAPhysics.SweptBuckets
 	/// whoever fills it in.
 	/// </summary>
 	[Serializable]
-	public class SweptBucketsParameters : PhysicsParameters, SAPhysics.ISweptBucketsParams, ISerializable
+	public class SweptBucketsParameters : PhysicsParameters, ISweptBucketsParams, ISerializable
 	{
 		#region Protected Members
 		/// <summary>

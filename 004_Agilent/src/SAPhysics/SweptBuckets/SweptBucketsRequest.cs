@@ -1,4 +1,5 @@
 using System;
+using DataSource = Agilent.Physics.DataSource;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Runtime.Remoting;

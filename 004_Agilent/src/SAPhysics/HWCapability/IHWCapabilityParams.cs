@@ -1,0 +1,7 @@
+namespace Agilent.SAPhysics.HWCapability {
+    /// <summary>
+    /// A capability query takes no inputs.
+    /// </summary>
+    public interface IHWCapabilityParams {
+    }
+}
