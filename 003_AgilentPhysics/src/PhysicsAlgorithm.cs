@@ -243,6 +243,34 @@ namespace Agilent.Physics
 			}
 		}
 
+		/// <summary>
+		/// Routes an event to the handlers of a table (handler to Guid) registered with guid, or to
+		/// all of them when EventFilterLevel is Broadcast. As in FireBaseComplete, a handler that
+		/// throws (a client gone away) does not stop the others.
+		/// </summary>
+		protected void FireEvent(Hashtable handlers, Guid guid, object sender, object e)
+		{
+			if (handlers == null)
+				return;
+			ArrayList targets = new ArrayList();
+			lock (this)
+			{
+				foreach (DictionaryEntry entry in handlers)
+				{
+					if (EventFilterLevel == EventFilterLevel.Broadcast || (Guid) entry.Value == guid)
+						targets.Add(entry.Key);
+				}
+			}
+			foreach (Delegate handler in targets)
+			{
+				try
+				{
+					handler.DynamicInvoke(new object[] { sender, e });
+				}
+				catch (Exception ) { }
+			}
+		}
+
 		private void BaseCompleteCallback(System.IAsyncResult ar)
 		{
 			BaseCompleteEventHandler handler = null;

@@ -42,20 +42,8 @@ public class DcDll
     }
 }
 
-unsafe internal class Module
+unsafe internal partial class Module
 {
-    // top level
-    [DllImport("msvcrt.dll")] unsafe public static extern int _DllMainCRTStartup(void* unnamedParam1, System.UInt32 unnamedParam2, void* unnamedParam3);
-
-    // OS API's
-    [DllImport("KERNEL32.dll")] unsafe public static extern void  Sleep(System.UInt32 unnamedParam1);
-    /// <summary>
-    /// Imported for atomic updates of an int shared between threads. The pointer must stay pinned
-    /// for the whole call.
-    /// </summary>
-    [DllImport("KERNEL32.dll")] unsafe public static extern int InterlockedExchange(int* unnamedParam1, int unnamedParam2);
-    [DllImport("KERNEL32.dll")] public static extern System.UInt32 GetCurrentThreadId();
-
     // Hellcat API
     [DllImport("Hellcat64.dll")] public static extern int N8201ACloseSession(void* unnamedParam1);
     /// <summary>

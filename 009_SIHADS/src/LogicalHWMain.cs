@@ -6,7 +6,9 @@ internal struct HINSTANCE__
 internal partial class Module
 {
     /// <summary>
-    /// Always reports success, whatever the reason code, so loading never fails here.
+    /// There is no C runtime to start or stop under a managed runtime, so the mixed-mode library
+    /// start-up and shut-down that the DLL wrappers call do nothing.
     /// </summary>
-    public static unsafe int DllMain(HINSTANCE__* hModule, uint dwReason, void* lpvReserved) {return 1;}
+    public static void __crt_dll_initialize() {}
+    public static void __crt_dll_terminate() {}
 }

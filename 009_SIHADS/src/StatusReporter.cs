@@ -23,7 +23,7 @@ using Agilent.Physics;
 
 		#endregion
 
-		public HadsErrorBuilder ConstructionErrorBuilder;
+		public HadsErrorBuilder ConstructionErrorBuilder = new HadsErrorBuilder();
 
 		private bool m_Aligning;
 		private bool m_AlignmentRequiredDc;
@@ -46,6 +46,12 @@ using Agilent.Physics;
 		public void SetAligning()
 		{
 			m_Aligning = true;
+			SignalStatusUpdate();
+		}
+
+		public void ClearAligning()
+		{
+			m_Aligning = false;
 			SignalStatusUpdate();
 		}
 

@@ -1,10 +1,6 @@
 using System;
-using Agilent.MMA.SiHardware.Instrumentation.SigAcq;
-using Agilent.MMA.SiHardware.Instrumentation.DataConv;
 using System.Diagnostics;  
 using System.Runtime.InteropServices;
-using Agilent.MMA.Hardware;
-using SIHADS.MustangInterop;
 
 public class SigAcqDll
 {
@@ -253,9 +249,6 @@ internal partial class Module {
 	/// Always reports success, so loading the module never fails here whatever reason code it is
 	/// given.
 	/// </summary>
-	public static unsafe int DllMain(HINSTANCE__* hModule, uint dwReason, void* lpvReserved) {
-		return 1;
-	}
 
 	/// <summary>
 	/// Turns a null-terminated native byte string into a managed string and writes it to debug
@@ -269,6 +262,13 @@ internal partial class Module {
 
 }
 
+
+// Native types that the imports above take only through pointers; their layout is the native
+// libraries' own.
+internal struct _iobuf {}
+internal struct dsp_struct {}
+internal struct AqReadParameters {}
+internal struct AqDataDescriptor {}
 
 namespace SIHADS
 {
@@ -364,7 +364,7 @@ namespace SIHADS
 		/// </summary>
 		public SacqTriggerConfig()
 		{
-			triggerType = Agilent.Physics.TriggerSource.TriggerSource_NONE;
+			triggerType = Agilent.Physics.TriggerSource.Free;
 			triggerLevel = 0.5;
 			m_triggerDelay = 0;
 			m_PointOffset = 0;
@@ -503,7 +503,7 @@ namespace SIHADS
 			m_VideoDecimation = 1;			
 			m_FeGain = 0.0;
 			m_IfBwType = IfBwTypeSELECT.ifbwFLATTOP;
-			m_AdcDitherMode = Agilent.Physics.ADCDitherMode.AUTO_DITHER;					
+			m_AdcDitherMode = Agilent.Physics.ADCDitherMode.Auto;					
 			m_TriggerConfig = new SacqTriggerConfig();
 		}
 
@@ -554,15 +554,6 @@ namespace SIHADS
 		}
 
 
-		/// <summary>
-		/// Suppresses finalization and then calls Finalize directly, so the cleanup runs once now
-		/// and is not run again later by the garbage collector.
-		/// </summary>
-		public void __dtor ()
-		{
-			System.GC.SuppressFinalize (this);
-			Finalize ();
-		}
 
 	} //class
 }
@@ -605,15 +596,6 @@ namespace SIHADS {
 		{
 		}
 
-		/// <summary>
-		/// Same pattern as in the derived classes: finalization is suppressed first, so the direct
-		/// Finalize call that follows is the only time cleanup runs.
-		/// </summary>
-		public void __dtor ()
-		{
-			System.GC.SuppressFinalize (this);
-			Finalize ();
-		}
 	}//class
 
 	/// <summary>
@@ -714,14 +696,5 @@ namespace SIHADS {
 		{
 			return 3.2;			
 		}	
-		/// <summary>
-		/// This hides the base class's __dtor instead of overriding it, so which version runs
-		/// depends on the static type of the reference it is called through.
-		/// </summary>
-		public void __dtor ()
-		{
-			System.GC.SuppressFinalize (this);
-			Finalize ();
-		}
 	}
 }

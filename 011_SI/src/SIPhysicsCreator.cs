@@ -33,26 +33,26 @@ namespace SI
 
                     switch (result)
                     {
-                        case SIHADS.ConnectionStatus.Complete:
+                        case SIHADS.ConnectionStatus.cntStatusOk:
                             initComplete = true;
                             break;
-                        case SIHADS.ConnectionStatus.Failed:
+                        case SIHADS.ConnectionStatus.cntStatusFailed:
                             ret = MessageBox.Show(parentForm, "Unable to open: " + errorMessage + "\r\nCheck Device power and " + "connections\r\n\r\n" + "Retry?", "Device Connection Failure", MessageBoxButtons.RetryCancel, MessageBoxIcon.Question);
                             if (ret != DialogResult.Retry)
                                 return false;
                             break;
-                        case SIHADS.ConnectionStatus.HWInitFailed:
+                        case SIHADS.ConnectionStatus.cntStatusDeviceAngry:
                             ret = MessageBox.Show(parentForm, "Unable to finish initializing: " + errorMessage + "\r\nCheck Device power and " + "connections\r\n\r\n" + "Retry?", "Device Connection Failure", MessageBoxButtons.RetryCancel, MessageBoxIcon.Question);
                             if (ret != DialogResult.Retry)
                                 return (false);
                             break;
-                        case SIHADS.ConnectionStatus.Mismatch:
+                        case SIHADS.ConnectionStatus.cntStatusInvalidDeviceType:
                             MessageBox.Show(parentForm, "The VISA Address for " + errorMessage + ",\r\nIs incorrect and is connecting to an other instrument" + "\r\nCheck Device Profile", "Incorrct Device found", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return false;
-                        case SIHADS.ConnectionStatus.MissingParameters:
+                        case SIHADS.ConnectionStatus.cntStatusMissingDevice:
                             MessageBox.Show(parentForm, "Could not initialize devices: " + errorMessage, "Initialization Failure", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return false;
-                        case SIHADS.ConnectionStatus.ProfileReadFailed:
+                        case SIHADS.ConnectionStatus.cntStatusInvalidProfile:
                             MessageBox.Show(parentForm, "Failed loading profile: " + profileName + "\r\n" + errorMessage, "Initialization Failure", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return false;
                     }

@@ -1,5 +1,4 @@
 using System.Runtime.InteropServices;
-using Agilent.SiLogicalHardware;
 
 namespace SIHADS
 {

@@ -1,7 +1,4 @@
 using Agilent.Physics;
-using SITranslate;
-using Agilent.SIHardware;
-using Agilent.SIHardware.Interfaces;
 
 namespace SIHADS {
   /// <summary>
@@ -16,7 +13,7 @@ namespace SIHADS {
 
     public override ConnectionStatus initialize() {
       // Always reports a good connection so startup proceeds.
-      return ConnectionStatus.csOk;
+      return ConnectionStatus.cntStatusOk;
     }
 
     public override void shutdown() {

@@ -38,6 +38,16 @@ namespace SIHADS
     }
 
     /// <summary>
+    /// Starts the hardware set up by construct; on a failure connectInfo names the device or the
+    /// profile's fault.
+    /// </summary>
+    public ConnectionStatus connect(out String connectInfo)
+    {
+      connectInfo = "";
+      return m_hwFactory.initialize(ref connectInfo);
+    }
+
+    /// <summary>
     /// Called by the system manager when powering down the system.
     /// </summary>
     public void close()

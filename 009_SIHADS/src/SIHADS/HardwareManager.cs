@@ -100,6 +100,20 @@ public sealed class HardwareManager
 
 	}
 
+	/// <summary>
+	/// Shuts the units down in the reverse of their start order.
+	/// </summary>
+	public void close()
+	{
+        if (Items==null)
+            return;
+
+        for (int k = Items.Length - 1; k >= 0; k--)
+        {
+            Items[k].shutdown();
+        }
+	}
+
     public string getHwProfile() 
     {
          return m_hwProfile;

@@ -24,7 +24,7 @@ namespace Agilent.SAPhysics.Alignment
     protected string m_CoupledAlignments;
     protected CompleteEventArgs m_Outputs;
 
-    public override void AddBeginEventHandler(EventHandler d, Guid guid)
+    public virtual void AddBeginEventHandler(EventHandler d, Guid guid)
     {
       // All add and remove calls lock on this instance, so the tables are not changed by two
       // threads at once.
@@ -41,7 +41,7 @@ namespace Agilent.SAPhysics.Alignment
       System.Threading.Monitor.Exit(this);
     }
 
-    public override void RemoveBeginEventHandler(EventHandler d, Guid guid)
+    public virtual void RemoveBeginEventHandler(EventHandler d, Guid guid)
     {
       System.Threading.Monitor.Enter(this);
       // Throws if no begin handler was ever added, because the table is still null.
@@ -49,7 +49,7 @@ namespace Agilent.SAPhysics.Alignment
       System.Threading.Monitor.Exit(this);
     }
 
-    public override void AddEndEventHandler(EventHandler d, Guid guid)
+    public virtual void AddEndEventHandler(EventHandler d, Guid guid)
     {
       System.Threading.Monitor.Enter(this);
       if (null == m_EndEventsHT)
@@ -63,14 +63,14 @@ namespace Agilent.SAPhysics.Alignment
       System.Threading.Monitor.Exit(this);
     }
 
-    public override void RemoveEndEventHandler(EventHandler d, Guid guid)
+    public virtual void RemoveEndEventHandler(EventHandler d, Guid guid)
     {
       System.Threading.Monitor.Enter(this);
       this.m_EndEventsHT.Remove(d);
       System.Threading.Monitor.Exit(this);
     }
 
-    public override void AddCompleteEventHandler(CompleteEventHandler d, Guid guid)
+    public virtual void AddCompleteEventHandler(CompleteEventHandler d, Guid guid)
     {
       System.Threading.Monitor.Enter(this);
       if (null == m_CompleteEventsHT)
@@ -84,7 +84,7 @@ namespace Agilent.SAPhysics.Alignment
       System.Threading.Monitor.Exit(this);
     }
 
-    public override void RemoveCompleteEventHandler(CompleteEventHandler d, Guid guid)
+    public virtual void RemoveCompleteEventHandler(CompleteEventHandler d, Guid guid)
     {
       System.Threading.Monitor.Enter(this);
       this.m_CompleteEventsHT.Remove(d);
@@ -132,6 +132,26 @@ namespace Agilent.SAPhysics.Alignment
       Execute();
     }
 
+    protected void FireBegin(object sender, EventArgs e)
+    {
+      FireEvent(m_BeginEventsHT, Inputs.Guid, sender, e);
+    }
+
+    protected void FireEnd(object sender, EventArgs e)
+    {
+      FireEvent(m_EndEventsHT, Inputs.Guid, sender, e);
+    }
+
+    protected void FireComplete(object sender, CompleteEventArgs e)
+    {
+      FireEvent(m_CompleteEventsHT, Inputs.Guid, sender, e);
+    }
+
+    protected AlignmentAlgorithm(PhysicsServer server, SIHADS.HardwareManager hwMgr) : base(server)
+    {
+      m_hwMgr = hwMgr;
+    }
+
     public virtual void RunEnd()
     {
       m_StatusReporter.ClearAligning();
@@ -144,7 +164,7 @@ namespace Agilent.SAPhysics.Alignment
     /// </summary>
     public void FireBaseComplete(PhysicsResultEventArgs e)
     {
-      if (ExecutionStatus.COMPLETED == ExecutionStatus)
+      if (ExecutionStatus.Idle == ExecutionStatus)
       {
         RunEnd();
       }
@@ -156,7 +176,7 @@ namespace Agilent.SAPhysics.Alignment
     /// <summary>
     /// Group and name come from class attributes and are null when the attribute is absent.
     /// </summary>
-    public override string AlignmentGroup()
+    public virtual string AlignmentGroup()
     {
       AlignmentGroupAttribute attribute = (AlignmentGroupAttribute)System.Attribute.GetCustomAttribute(this.GetType(), typeof(AlignmentGroupAttribute));
       if (attribute != null)
@@ -166,7 +186,7 @@ namespace Agilent.SAPhysics.Alignment
       return null;
     }
 
-    public override string AlignmentName()
+    public virtual string AlignmentName()
     {
       AlignmentNameAttribute attribute = (AlignmentNameAttribute)System.Attribute.GetCustomAttribute(this.GetType(), typeof(AlignmentNameAttribute));
       if (attribute != null)
@@ -176,12 +196,12 @@ namespace Agilent.SAPhysics.Alignment
       return null;
     }
 
-    public override bool IsAlignAllNow()
+    public virtual bool IsAlignAllNow()
     {
       return (null != (AlignAllNowAttribute)System.Attribute.GetCustomAttribute(this.GetType(), typeof(AlignAllNowAttribute)));
     }
 
-    public override bool IsPowerUpAlign()
+    public virtual bool IsPowerUpAlign()
     {
       return (null != (PowerUpAlignAttribute)System.Attribute.GetCustomAttribute(this.GetType(), typeof(PowerUpAlignAttribute)));
     }
@@ -189,12 +209,12 @@ namespace Agilent.SAPhysics.Alignment
     /// <summary>
     /// Default is never required; subclasses decide.
     /// </summary>
-    public override bool AlignmentRequired(ITimeTemperatureStamp ttStamp)
+    public virtual bool AlignmentRequired(ITimeTemperatureStamp ttStamp)
     {
       return false;
     }
 
-    public override string CoupledAlignments()
+    public virtual string CoupledAlignments()
     {
       return this.m_CoupledAlignments;
     }

@@ -58,6 +58,7 @@ namespace Agilent.SAPhysics.Alignment
             // Names are inserted by priority into their group's list, so AlignmentsHT maps a group
             // to names in priority order.
             InsertInArrayList(algNameList, algGroupList, nameAttribute.Name, nameAttribute.Priority);
+            m_Algorithms[nameAttribute.Name] = algorithmType;
           }
         }
       }
@@ -68,6 +69,35 @@ namespace Agilent.SAPhysics.Alignment
       // This builder only lists alignments; it never constructs one and always returns null.
       System.Diagnostics.Trace.Assert(false, "cannot create abstract alignment algorithm");
       return null;
+    }
+
+    /// <summary>
+    /// Builds the alignment of that name with the hardware the program set up; an unknown name
+    /// gives null.
+    /// </summary>
+    public override IPhysicsAlgorithm ConstructAlgorithm(PhysicsServer server, string name)
+    {
+      Type algorithmType = (Type)m_Algorithms[name];
+      if (null == algorithmType)
+      {
+        return null;
+      }
+      return (IPhysicsAlgorithm)Activator.CreateInstance(algorithmType, new object[] { server, SIHADS.HardwareFactory.Instance.HardwareManager });
+    }
+
+    /// <summary>
+    /// Inserts item after every entry of the same or a lower priority number, keeping the list and
+    /// its parallel list of priorities in step.
+    /// </summary>
+    private static void InsertInArrayList(ArrayList list, ArrayList priorities, object item, int priority)
+    {
+      int index = 0;
+      while ((index < priorities.Count) && ((int)priorities[index] <= priority))
+      {
+        ++index;
+      }
+      list.Insert(index, item);
+      priorities.Insert(index, priority);
     }
 
     public override Hashtable AlignmentsHT

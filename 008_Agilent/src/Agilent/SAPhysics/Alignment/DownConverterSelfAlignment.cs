@@ -1,7 +1,6 @@
 #region Using directives
 
 using Agilent.Physics;
-using SysInteraction;
 using SIHADS;
 #endregion
 
@@ -10,14 +9,19 @@ namespace Agilent.SAPhysics.Alignment
 	/// <summary>
 	/// DownConverterSelfAlignment is an alignment algorithm for the DownConverter object.
 	/// </summary>
-	[AlignAllNow(true)]
+	[AlignAllNow(1)]
     [AlignmentGroup("SelfAlignments", 1)]
     [AlignmentName("DownConverterSelfAlignment", 1)]
-    [PowerUpAlign(DownConverter.DownConverterAlignBits.AB_First13k)]
+    [PowerUpAlign(0)]
 	public class DownConverterSelfAlignment : AlignmentAlgorithm
 	{
 		#region .retype Class Members
 		protected DownConverter m_dc;
 		#endregion .retype Class Members
+
+		public DownConverterSelfAlignment(PhysicsServer server, HardwareManager hwMgr) : base(server, hwMgr)
+		{
+			m_dc = (DownConverter)hwMgr.GetHardware("DownConverter");
+		}
     }
 }

@@ -14,6 +14,14 @@ namespace Agilent.SAPhysics.Alignment
     protected IQSigAcq m_sigAcq = null;
     protected DownConverter m_dc = null;
 
+    public FlatnessAlignment(PhysicsServer server, HardwareManager hwMgr) : base(server, hwMgr)
+    {
+      m_dc = (DownConverter)hwMgr.GetHardware("DownConverter");
+      m_sigAcq = (IQSigAcq)hwMgr.GetHardware("SigAcq");
+      // Aligning needs both instruments of the profile.
+      m_AllowAlign = (null != m_dc) && (null != m_sigAcq);
+    }
+
     public string Name
     {
       get
@@ -32,7 +40,7 @@ namespace Agilent.SAPhysics.Alignment
       {
         return false;
       }
-      return StatusReporter.Instance.getInternalAlignmentRequired(StatusReporter.alignStatusType.FLATALIGN);
+      return StatusReporter.Instance.getInternalAlignmentRequired(StatusReporter.alignStatusType.digFlatnessAlign);
     }
   }
 }

@@ -32,7 +32,7 @@ namespace Agilent.SAPhysics.HWCapability
 		/// A repeated delegate is ignored rather than added twice, because Hashtable.Add would
 		/// throw on a duplicate key.
 		/// </summary>
-		public override void AddCompleteEventHandler(CompleteEventHandler d, Guid guid)
+		public void AddCompleteEventHandler(CompleteEventHandler d, Guid guid)
 		{		
 			Monitor.Enter(this);
 			
@@ -53,7 +53,7 @@ namespace Agilent.SAPhysics.HWCapability
 		/// The table is created only by the add method, so calling this before any handler was
 		/// added hits a null table.
 		/// </summary>
-		public override void RemoveCompleteEventHandler(CompleteEventHandler d, Guid guid)
+		public void RemoveCompleteEventHandler(CompleteEventHandler d, Guid guid)
 		{
 			Monitor.Enter(this);
 		
@@ -65,6 +65,11 @@ namespace Agilent.SAPhysics.HWCapability
 		public override void FireComplete( )
 		{
 			FireComplete(this, m_Outputs);
+		}
+
+		protected void FireComplete(object sender, CompleteEventArgs e)
+		{
+			FireEvent(m_CompleteEventsHT, Inputs.Guid, sender, e);
 		}
 
 		
@@ -127,8 +132,8 @@ namespace Agilent.SAPhysics.HWCapability
 				// array depend on that order.
 				FrequencyReferenceType[] freqSource = Array.CreateInstance(typeof(FrequencyReferenceType), 2)
 					as FrequencyReferenceType[];
-				freqSource[0] = FrequencyReferenceType.HIGHFREQ_REF;
-				freqSource[1] = FrequencyReferenceType.LOWFREQ_REF;
+				freqSource[0] = FrequencyReferenceType.InternalFrequencyReference;
+				freqSource[1] = FrequencyReferenceType.ExternalFrequencyReference;
 			
 				m_Outputs.SetRefFreqSource(freqSource);
 
@@ -266,7 +271,7 @@ namespace Agilent.SAPhysics.HWCapability
 			ht.Add("DetectorModeList", (DetectorMode []) outputs.DetectorModeList);
 			// RBWNoiseBW is never set in this class, so this entry holds whatever the outputs
 			// object defaults to.
-			ht.Add("RBWNoiseBW", (double []) outputs.RBWNoiseBW);
+			ht.Add("RBWNoiseBW", (Hashtable) outputs.RBWNoiseBW);
 
             value = outputs.MinIFBWGaussian;
             ht.Add("MinIFBWGaussian", value);
@@ -377,8 +382,8 @@ namespace Agilent.SAPhysics.HWCapability
 		{
 			
 			TriggerSource[] tsl = Array.CreateInstance(typeof(TriggerSource), 2) as TriggerSource [];
-            tsl[0] = TriggerSource.TRIGGER_SOURCE_FREE_RUN;
-			tsl[1] = TriggerSource.TRIGGER_SOURCE_VIDEO;
+            tsl[0] = TriggerSource.Free;
+			tsl[1] = TriggerSource.Video;
 
 			outputs.SetTriggerSourceList(tsl);
 
@@ -386,7 +391,7 @@ namespace Agilent.SAPhysics.HWCapability
 			Hashtable vidTrig = new System.Collections.Hashtable(10);
 			// The free-run entry is cloned while vidTrig is still empty, so free run reports no
 			// capabilities. Moving this after the adds would give it the video values.
-			ht.Add(TriggerSource.TRIGGER_SOURCE_FREE_RUN, (Hashtable) vidTrig.Clone()); 				
+			ht.Add(TriggerSource.Free, (Hashtable) vidTrig.Clone()); 				
 
 			vidTrig.Add("LevelSupported", m_sigacqLimits.getTriggerLevelSupported());
 
@@ -411,7 +416,7 @@ namespace Agilent.SAPhysics.HWCapability
 			vidTrig.Add("LevelMax", val);
 
 			// Video trigger keeps the live table with all capability entries.
-			ht.Add(TriggerSource.TRIGGER_SOURCE_VIDEO, (Hashtable) vidTrig);
+			ht.Add(TriggerSource.Video, (Hashtable) vidTrig);
 			outputs.SetTriggerProperties(ht);
 
 

@@ -21,5 +21,19 @@ namespace Agilent.SAPhysics.HWCapability
 			m_Algorithm = null;
 		}
 
+		/// <summary>
+		/// Built once, from the two limits items of the hardware the program set up.
+		/// </summary>
+		public override Agilent.Physics.IPhysicsAlgorithm ConstructAlgorithm(PhysicsServer server)
+		{
+			if ( null == m_Algorithm )
+			{
+				SIHADS.HardwareManager hm = SIHADS.HardwareFactory.Instance.HardwareManager;
+				m_Algorithm = new HWCapabilityAlgorithm(server, (SIHADS.DownConverterLimits)hm.GetHardware("DownConverterLimits"),
+					(SIHADS.SigAcqLimits)hm.GetHardware("SigAcqLimits"));
+			}
+			return m_Algorithm;
+		}
+
 	}
 }

@@ -44,12 +44,10 @@ namespace Agilent.SAPhysics.IQPairs
     protected double[]        m_ChunkBuffer;
     protected double[]        m_FinalChunkBuffer;
 
-    protected IQAcqOveride    m_iqAcqOveride;
-	
 		
     protected bool m_statusCheckNeeded; // the status hardware is flakey on ESA, this allows us to avoid some poling until the flakeyness is fixed
 
-    public override void AddWaitForTriggerEventHandler(Agilent.Physics.WaitForTriggerEventHandler d,Guid guid)
+    public void AddWaitForTriggerEventHandler(Agilent.Physics.WaitForTriggerEventHandler d,Guid guid)
 		{		
 			Monitor.Enter(this);
 			
@@ -65,7 +63,7 @@ namespace Agilent.SAPhysics.IQPairs
 			Monitor.Exit(this);
 		}
 		
-		public override void RemoveWaitForTriggerEventHandler(Agilent.Physics.WaitForTriggerEventHandler d,Guid guid)
+		public void RemoveWaitForTriggerEventHandler(Agilent.Physics.WaitForTriggerEventHandler d,Guid guid)
 		{
 			Monitor.Enter(this);
 			
@@ -74,7 +72,7 @@ namespace Agilent.SAPhysics.IQPairs
 			Monitor.Exit(this);
 		}
 
-		public override void AddTriggeredEventHandler(System.EventHandler d,Guid guid)
+		public void AddTriggeredEventHandler(System.EventHandler d,Guid guid)
 		{		
 			Monitor.Enter(this);
 			
@@ -90,7 +88,7 @@ namespace Agilent.SAPhysics.IQPairs
 			Monitor.Exit(this);
 		}
 		
-		public override void RemoveTriggeredEventHandler(System.EventHandler d,Guid guid)
+		public void RemoveTriggeredEventHandler(System.EventHandler d,Guid guid)
 		{
 			Monitor.Enter(this);
 			
@@ -100,7 +98,7 @@ namespace Agilent.SAPhysics.IQPairs
 		}
 
 	
-		public override void AddCompleteEventHandler(CompleteEventHandler d, Guid guid)
+		public void AddCompleteEventHandler(CompleteEventHandler d, Guid guid)
 		{		
 			Monitor.Enter(this);
 			
@@ -123,7 +121,7 @@ namespace Agilent.SAPhysics.IQPairs
 		
 		}
 		
-		public override void RemoveCompleteEventHandler(CompleteEventHandler d, Guid guid)
+		public void RemoveCompleteEventHandler(CompleteEventHandler d, Guid guid)
 		{
 			Monitor.Enter(this);
 		
@@ -201,13 +199,13 @@ namespace Agilent.SAPhysics.IQPairs
 
         switch (recycleMode)
         { 
-          case OffLowMedHigh.OFF:
+          case OffLowMedHigh.Off:
           {
             if (currentSize != requestedSize)
             bufferNeeded = true;
             break;
           }
-          case OffLowMedHigh.LOW:
+          case OffLowMedHigh.Low:
           {
              int bufferDifference = currentSize - requestedSize;
              // LOW shrinks only if the excess is over 10% and over 1000. Example: 20000 to 15000
@@ -218,12 +216,12 @@ namespace Agilent.SAPhysics.IQPairs
              }
              break;
           }
-          case OffLowMedHigh.MEDIUM:
+          case OffLowMedHigh.Med:
           {
             bufferNeeded = false;
             break;
           }
-          case OffLowMedHigh.HIGH:
+          case OffLowMedHigh.High:
           {
             bufferNeeded = false;
             break;
@@ -252,7 +250,7 @@ namespace Agilent.SAPhysics.IQPairs
         // HW indigenous alignment (e.g. PLL) processing
         if (m_downConverter.pollAlignAllNeeded())
         {
-           StatusReporter.Instance.SetAlignmentRequired(StatusReporter.alignStatusType.AlignAllNow);
+           StatusReporter.Instance.SetAlignmentRequired(StatusReporter.alignStatusType.dcAlign);
         }
 
         if (SyncWithHWRequired)
@@ -289,7 +287,7 @@ namespace Agilent.SAPhysics.IQPairs
         {
            Array.Copy( m_iqBuffer.Data, m_IQOutputBuffer, m_numberOfPoints * 2);
            m_iqOutputs.setData(m_IQOutputBuffer);
-           m_iqOutputs.setDataFormat(DataFormat.INTERLEAVED_POLAR);
+           m_iqOutputs.setDataFormat(DataFormat.Double);
            m_iqOutputs.setAcquisitionPoints(m_numberOfPoints);
            m_iqOutputs.setActualAcqTime(m_acquisitionTime);
            m_iqOutputs.setActualIFBW(m_actualIfbw);
@@ -330,10 +328,10 @@ namespace Agilent.SAPhysics.IQPairs
        // acqBlock.IBF.type():  Kaiser = K, Gaussian = G, Flattop = F
        // acqBlock.filterShape(): Gaussian = 0, Flattop = 1
 
-       if (RBWType.GAUSSIAN == rbwType)
-          return IfBwTypeSELECT.GAUSSIAN;
+       if (RBWType.Gaussian == rbwType)
+          return IfBwTypeSELECT.ifbwGAUSSIAN;
        else
-          return IfBwTypeSELECT.KAISER;
+          return IfBwTypeSELECT.ifbwFLATTOP;
     }
 	}
 }

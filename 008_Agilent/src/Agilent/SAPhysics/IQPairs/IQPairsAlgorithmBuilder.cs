@@ -17,6 +17,19 @@ namespace Agilent.SAPhysics.IQPairs
 			m_Algorithm = null;
 		}
 
+		/// <summary>
+		/// Built once, on the down converter and digitizer of the hardware the program set up.
+		/// </summary>
+		public override Agilent.Physics.IPhysicsAlgorithm ConstructAlgorithm(PhysicsServer server)
+		{
+			if ( null == m_Algorithm )
+			{
+				HardwareManager hm = HardwareFactory.Instance.HardwareManager;
+				m_Algorithm = new IQPairsAlgorithm(server, (DownConverter)hm.GetHardware("DownConverter"), hm.GetHardware("SigAcq"));
+			}
+			return m_Algorithm;
+		}
+
 
 	}
 }

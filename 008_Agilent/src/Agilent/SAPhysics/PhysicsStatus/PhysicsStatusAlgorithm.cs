@@ -21,7 +21,7 @@ namespace Agilent.SAPhysics.PhysicsStatus
 		private CompleteEventArgs m_Outputs; 
 		private StatusReporter m_StatusReporter;
 
-		public override void AddCompleteEventHandler(CompleteEventHandler d, Guid guid)
+		public void AddCompleteEventHandler(CompleteEventHandler d, Guid guid)
 		{		
 			Monitor.Enter(this);
 			
@@ -38,7 +38,7 @@ namespace Agilent.SAPhysics.PhysicsStatus
 		
 		}
 		
-		public override void RemoveCompleteEventHandler(CompleteEventHandler d, Guid guid)
+		public void RemoveCompleteEventHandler(CompleteEventHandler d, Guid guid)
 		{
 			Monitor.Enter(this);
 		
@@ -52,6 +52,14 @@ namespace Agilent.SAPhysics.PhysicsStatus
 			FireComplete(this, m_Outputs);
 		}
 
+		/// <summary>
+		/// Status is broadcast, so a run from a status update (no Inputs) reaches every handler.
+		/// </summary>
+		protected void FireComplete(object sender, CompleteEventArgs e)
+		{
+			FireEvent(m_CompleteEventsHT, Inputs == null ? Guid.Empty : Inputs.Guid, sender, e);
+		}
+
 
 		public PhysicsStatusAlgorithm(PhysicsServer server, StatusReporter statusReporter ) : base(server)
 		{
@@ -60,7 +68,7 @@ namespace Agilent.SAPhysics.PhysicsStatus
 			// or each instance handles every update.
 			m_StatusReporter.OnStatusUpdate += new StatusReporter.__Delegate_OnStatusUpdate(StatusUpdateHandler);
 			
-			EventFilterLevel = EventFilterLevel.EVERYTHING;
+			EventFilterLevel = EventFilterLevel.Broadcast;
 			ForceSyncWithHW = false;
 		}
 
