@@ -337,6 +337,8 @@ namespace SI
 
                 ListDictionary properties = new ListDictionary();
                 ListDictionary ClientSinkProviderProperties = new ListDictionary();
+                // The formatter takes only its own settings; "port" belongs to the channel.
+                ListDictionary ServerSinkProviderProperties = new ListDictionary();
 
 
                 System.Runtime.Remoting.RemotingConfiguration.CustomErrorsEnabled(false);
@@ -345,6 +347,8 @@ namespace SI
                 properties["typeFilterLevel"] = "Full";
                 properties["includeVersions"] = "False";
                 ClientSinkProviderProperties["includeVersions"] = "False";
+                ServerSinkProviderProperties["typeFilterLevel"] = "Full";
+                ServerSinkProviderProperties["includeVersions"] = "False";
 
                 TcpChannel channel = new TcpChannel(
                     properties,
@@ -352,7 +356,7 @@ namespace SI
                         ClientSinkProviderProperties,
                         null),
                     new BinaryServerFormatterSinkProvider(
-                        properties,
+                        ServerSinkProviderProperties,
                         null)
                 );
 

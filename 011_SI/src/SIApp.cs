@@ -26,7 +26,7 @@ namespace SI
 
             string errors;
 
-            if (!profile.readProfilePort(profileName, ref profilePort, out errors))
+            if (!profile.readProfilePort(profileName, out profilePort, out errors))
             {
                 MessageBox.Show("Failed loading profile: " + profileName + "\r\n" + errors, "Initialization Failure", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
