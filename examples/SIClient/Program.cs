@@ -9,6 +9,7 @@ using System.Threading;
 using Agilent.Physics;
 using Agilent.Physics.AlignmentsList;
 using Agilent.Physics.RequestTypesList;
+using Alignment = Agilent.SAPhysics.Alignment;
 using HWCapability = Agilent.SAPhysics.HWCapability;
 using PhysicsStatus = Agilent.SAPhysics.PhysicsStatus;
 
@@ -16,25 +17,32 @@ namespace SIClient
 {
 	class Program
 	{
-		static ManualResetEvent done = new ManualResetEvent(false);
-		static object result;
-
-		static void Completed(object sender, object e)
-		{
-			result = e;
-			done.Set();
-		}
-
 		/// <summary>
-		/// Queues the request and waits for its Complete.
+		/// Waits for one request's Complete. Status is broadcast to every status client, so only
+		/// the first Complete counts.
 		/// </summary>
-		static object Run(IPhysicsRequest request)
+		class Completion
 		{
-			done.Reset();
-			request.Process();
-			if (!done.WaitOne(30000))
-				throw new TimeoutException("no Complete from the server");
-			return result;
+			ManualResetEvent done = new ManualResetEvent(false);
+			object result;
+
+			public void Handler(object sender, object e)
+			{
+				lock (this)
+				{
+					if (result == null)
+						result = e;
+				}
+				done.Set();
+			}
+
+			public object Run(IPhysicsRequest request)
+			{
+				request.Process();
+				if (!done.WaitOne(30000))
+					throw new TimeoutException("no Complete from the server");
+				return result;
+			}
 		}
 
 		static int Main(string[] args)
@@ -53,19 +61,22 @@ namespace SIClient
 			Console.WriteLine("Server " + server + ", version " + factory.ServerVersion);
 
 			RequestTypesListRequest types = (RequestTypesListRequest)factory.ConstructRequest("RequestTypesList");
-			types.Complete += RequestTypesListShim.Create(new Agilent.Physics.RequestTypesList.CompleteHandler(Completed));
-			Console.WriteLine("Request types: " + string.Join(", ", ((RequestTypesListEventArgs)Run(types)).ValidRequestsList));
+			Completion typesDone = new Completion();
+			types.Complete += RequestTypesListShim.Create(new Agilent.Physics.RequestTypesList.CompleteHandler(typesDone.Handler));
+			Console.WriteLine("Request types: " + string.Join(", ", ((RequestTypesListEventArgs)typesDone.Run(types)).ValidRequestsList));
 
 			AlignmentsListRequest alignments = (AlignmentsListRequest)factory.ConstructRequest("AlignmentsList");
-			alignments.Complete += AlignmentsListShim.Create(new Agilent.Physics.AlignmentsList.CompleteHandler(Completed));
-			AlignmentsListEventArgs list = (AlignmentsListEventArgs)Run(alignments);
+			Completion alignmentsDone = new Completion();
+			alignments.Complete += AlignmentsListShim.Create(new Agilent.Physics.AlignmentsList.CompleteHandler(alignmentsDone.Handler));
+			AlignmentsListEventArgs list = (AlignmentsListEventArgs)alignmentsDone.Run(alignments);
 			Console.WriteLine("Alignments:");
 			foreach (string group in list.ValidGroupsList)
 				Console.WriteLine("  " + group + ": " + string.Join(", ", (string[])((ArrayList)list.ValidAlignmentsHT[group]).ToArray(typeof(string))));
 
 			HWCapability.HWCapabilityRequest capability = (HWCapability.HWCapabilityRequest)factory.ConstructRequest("HWCapability");
-			capability.Complete += HWCapability.EventShim.Create(new HWCapability.CompleteEventHandler(Completed));
-			Hashtable query = ((HWCapability.CompleteEventArgs)Run(capability)).Query;
+			Completion capabilityDone = new Completion();
+			capability.Complete += HWCapability.EventShim.Create(new HWCapability.CompleteEventHandler(capabilityDone.Handler));
+			Hashtable query = ((HWCapability.CompleteEventArgs)capabilityDone.Run(capability)).Query;
 			ArrayList keys = new ArrayList(query.Keys);
 			keys.Sort();
 			Console.WriteLine("Hardware capabilities:");
@@ -73,11 +84,39 @@ namespace SIClient
 				Console.WriteLine("  " + key + " = " + Describe(query[key]));
 
 			PhysicsStatus.PhysicsStatusRequest status = (PhysicsStatus.PhysicsStatusRequest)factory.ConstructRequest("PhysicsStatus");
-			status.Complete += PhysicsStatus.EventShim.Create(new PhysicsStatus.CompleteEventHandler(Completed));
-			PhysicsStatus.CompleteEventArgs state = (PhysicsStatus.CompleteEventArgs)Run(status);
+			Completion statusDone = new Completion();
+			status.Complete += PhysicsStatus.EventShim.Create(new PhysicsStatus.CompleteEventHandler(statusDone.Handler));
+			PhysicsStatus.CompleteEventArgs state = (PhysicsStatus.CompleteEventArgs)statusDone.Run(status);
 			Console.WriteLine("Status: aligning " + state.Aligning + ", current alignment " + state.CurrentAlignment
 				+ ", LO unlock " + state.LOUnLock + ", ADC overload " + state.AdcOverload
 				+ ", reference " + state.SelectedFrequencyReferenceSource + " " + state.FrequencyReferenceStatus);
+
+			TimeTemperatureStamp now = new TimeTemperatureStamp();
+			now.Time = DateTime.Now;
+			now.Temperature = new double[5];
+			Console.WriteLine("Alignment state:");
+			foreach (string group in list.ValidGroupsList)
+			{
+				foreach (string name in (ArrayList)list.ValidAlignmentsHT[group])
+				{
+					Alignment.AlignmentRequest alignment = (Alignment.AlignmentRequest)factory.ConstructAlignment(name);
+					Console.WriteLine("  " + name + ": required " + alignment.AlignmentRequired(now)
+						+ ", align-all-now " + alignment.IsAlignAllNow() + ", power-up " + alignment.IsPowerUpAlign());
+				}
+			}
+
+			// An alignment run by name (the second argument), with its events.
+			string alignmentName = args.Length > 1 ? args[1] : "AbsoluteAmplitudeAlignment";
+			Alignment.AlignmentRequest run = (Alignment.AlignmentRequest)factory.ConstructAlignment(alignmentName);
+			run.Begin += PhysicsResultShim.Create(new EventHandler(delegate (object sender, EventArgs e) { Console.WriteLine("  Begin"); }));
+			run.End += PhysicsResultShim.Create(new EventHandler(delegate (object sender, EventArgs e) { Console.WriteLine("  End"); }));
+			Completion runDone = new Completion();
+			run.Complete += Alignment.EventShim.Create(new Alignment.CompleteEventHandler(runDone.Handler));
+			Console.WriteLine("Running " + alignmentName + ":");
+			PhysicsInformation[] messages = ((Alignment.CompleteEventArgs)runDone.Run(run)).ResultInformation;
+			Console.WriteLine("  Complete, " + messages.Length + " result messages");
+			foreach (PhysicsInformation message in messages)
+				Console.WriteLine("  " + message);
 			return 0;
 		}
 

@@ -22,6 +22,35 @@ namespace Agilent.SAPhysics.Alignment
       m_AllowAlign = (null != m_dc) && (null != m_sigAcq);
     }
 
+    /// <summary>
+    /// Aligns the digitizer's absolute amplitude to the down converter's 50 MHz calibration
+    /// signal, at the level the down converter gives for it.
+    /// </summary>
+    public override unsafe void Execute()
+    {
+      if (RunBegin())
+      {
+        double dBm;
+        bool signalOk;
+        int status = 0;
+        m_dc.setup50MhzCalOutput(&dBm, &signalOk);
+        if (signalOk)
+        {
+          m_sigAcq.doAlignAbsoluteAmplitude(dBm, &status);
+          if (0 != status)
+          {
+            insertError(ReportEnumType.eAlignmentError, m_sigAcq.statusErrorString(status));
+          }
+        }
+        else
+        {
+          insertError(ReportEnumType.eAlignmentError, "No good 50 MHz calibration signal");
+        }
+        m_dc.turnOff50MhzCalOutput();
+        RecordResult(StatusReporter.alignStatusType.digAbsAlign);
+      }
+    }
+
     public string Name
     {
       get

@@ -150,6 +150,24 @@ namespace Agilent.SAPhysics.Alignment
     protected AlignmentAlgorithm(PhysicsServer server, SIHADS.HardwareManager hwMgr) : base(server)
     {
       m_hwMgr = hwMgr;
+      m_DateTimeAndTempOfLastAlignment = new TimeTemperatureStamp();
+    }
+
+    /// <summary>
+    /// Ends a hardware run: a run without errors clears the alignment's "required" flag, a failed
+    /// one sets it, and either way the time of the last alignment moves on.
+    /// </summary>
+    protected void RecordResult(StatusReporter.alignStatusType alignment)
+    {
+      if (0 == m_errorBuilder.PhysicsInformation.Length)
+      {
+        m_StatusReporter.ClearAlignmentRequired(alignment);
+      }
+      else
+      {
+        m_StatusReporter.SetAlignmentRequired(alignment);
+      }
+      UpdateDateTimeAndTempOfLastAlignment();
     }
 
     public virtual void RunEnd()

@@ -23,5 +23,20 @@ namespace Agilent.SAPhysics.Alignment
 		{
 			m_dc = (DownConverter)hwMgr.GetHardware("DownConverter");
 		}
+
+		/// <summary>
+		/// The down converter aligns itself.
+		/// </summary>
+		public override void Execute()
+		{
+			if (RunBegin())
+			{
+				if (!m_dc.alignAll())
+				{
+					insertError(ReportEnumType.eAlignmentError, "Down converter self alignment failed");
+				}
+				RecordResult(StatusReporter.alignStatusType.dcAlign);
+			}
+		}
     }
 }

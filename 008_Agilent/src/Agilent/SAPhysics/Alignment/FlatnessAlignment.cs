@@ -22,6 +22,43 @@ namespace Agilent.SAPhysics.Alignment
       m_AllowAlign = (null != m_dc) && (null != m_sigAcq);
     }
 
+    /// <summary>
+    /// Room for the longest IF flatness table an instrument hands over.
+    /// </summary>
+    protected const int MaxFlatnessPoints = 1024;
+
+    /// <summary>
+    /// Gives the digitizer the IF flatness: the down converter's stored table when it has one,
+    /// otherwise one measured on its flatness comb at the path gain.
+    /// </summary>
+    public override unsafe void Execute()
+    {
+      if (RunBegin())
+      {
+        double[] flatness = new double[MaxFlatnessPoints];
+        double freqOffset, pointSpacing;
+        int status = 0;
+        fixed (double* table = flatness)
+        {
+          if (m_dc.getIFFlatness(&freqOffset, &pointSpacing, table))
+          {
+            m_sigAcq.setExtFlatness(freqOffset, pointSpacing, table);
+          }
+          else
+          {
+            m_dc.setupMeasureFlatnessComb(table);
+            m_sigAcq.measureComb(table, &status, m_dc.getTotalPathGain());
+            m_dc.turnOffFlatnessComb();
+          }
+        }
+        if (0 != status)
+        {
+          insertError(ReportEnumType.eAlignmentError, m_sigAcq.statusErrorString(status));
+        }
+        RecordResult(StatusReporter.alignStatusType.digFlatnessAlign);
+      }
+    }
+
     public string Name
     {
       get
