@@ -11,6 +11,7 @@ using Agilent.Physics.AlignmentsList;
 using Agilent.Physics.RequestTypesList;
 using Alignment = Agilent.SAPhysics.Alignment;
 using HWCapability = Agilent.SAPhysics.HWCapability;
+using IQPairs = Agilent.SAPhysics.IQPairs;
 using PhysicsStatus = Agilent.SAPhysics.PhysicsStatus;
 
 namespace SIClient
@@ -117,6 +118,18 @@ namespace SIClient
 			Console.WriteLine("  Complete, " + messages.Length + " result messages");
 			foreach (PhysicsInformation message in messages)
 				Console.WriteLine("  " + message);
+
+			// An I/Q block at 1 GHz of the number of points given (the third argument).
+			IQPairs.IQPairsRequest iq = (IQPairs.IQPairsRequest)factory.ConstructRequest("IQPairs");
+			iq.CenterFrequency = 1e9;
+			iq.AcquisitionPoints = args.Length > 2 ? int.Parse(args[2]) : 1000;
+			Completion iqDone = new Completion();
+			iq.Complete += IQPairs.EventShim.Create(new IQPairs.CompleteEventHandler(iqDone.Handler));
+			IQPairs.CompleteEventArgs block = (IQPairs.CompleteEventArgs)iqDone.Run(iq);
+			Console.WriteLine("IQPairs at " + iq.CenterFrequency + " Hz: " + block.AcquisitionPoints + " points ("
+				+ block.Data.Length + " values), sample interval " + block.SampleInterval + " s, acquisition time " + block.ActualAcqTime + " s");
+			for (int k = 0; k < 5 && 2 * k + 1 < block.Data.Length; k++)
+				Console.WriteLine("  I " + block.Data[2 * k] + "  Q " + block.Data[2 * k + 1]);
 			return 0;
 		}
 

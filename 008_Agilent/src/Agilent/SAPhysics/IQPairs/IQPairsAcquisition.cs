@@ -98,15 +98,17 @@ namespace Agilent.SAPhysics.IQPairs
 		}
 
 		/// <summary>
-		/// A block larger than ChunkSize goes to a remote client in chunks, which its EventShim1
-		/// joins again; a handler in this process gets the block whole.
+		/// A block of more than ChunkSize values goes to a remote client in chunks, which its
+		/// EventShim1 joins again; a handler in this process gets the block whole. The buffer may
+		/// be longer than the block when it is recycled, so the block's own size counts.
 		/// </summary>
 		protected void FireComplete(object sender, CompleteEventArgs e)
 		{
 			double[] data = e.Data;
+			int values = e.AcquisitionPoints * 2;
 			e.setChunkIndex(0);
 			e.setChunkCount(1);
-			if ((null == data) || (data.Length <= ChunkSize) || (null == m_CompleteEventsHT))
+			if ((null == data) || (values <= ChunkSize) || (null == m_CompleteEventsHT))
 			{
 				FireEvent(m_CompleteEventsHT, Inputs.Guid, sender, e);
 				return;
@@ -121,11 +123,11 @@ namespace Agilent.SAPhysics.IQPairs
 				}
 			}
 			FireEvent(local, Inputs.Guid, sender, e);
-			int chunkCount = (data.Length + ChunkSize - 1) / ChunkSize;
+			int chunkCount = (values + ChunkSize - 1) / ChunkSize;
 			for (int k = 0; k < chunkCount; k++)
 			{
 				int index = k * ChunkSize;
-				e.setData(GetNextChunk(index, Math.Min(ChunkSize, data.Length - index)));
+				e.setData(GetNextChunk(index, Math.Min(ChunkSize, values - index)));
 				e.setChunkIndex(k);
 				e.setChunkCount(chunkCount);
 				FireEvent(remote, Inputs.Guid, sender, e);
