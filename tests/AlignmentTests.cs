@@ -10,15 +10,11 @@ namespace SI.Tests
 {
 	public class AlignmentTests : IClassFixture<ServerFixture>
 	{
-		private readonly ServerFixture fixture;
 		private readonly PhysicsRequestFactory requests;
 
 		public AlignmentTests(ServerFixture fixture)
 		{
-			this.fixture = fixture;
-			if (fixture.Server == null)
-				fixture.Start();
-			requests = new PhysicsRequestFactory(fixture.Server);
+			requests = fixture.Requests();
 		}
 
 		/// <summary>

@@ -18,9 +18,7 @@ namespace SI.Tests
 		public IQPairsTests(ServerFixture fixture)
 		{
 			this.fixture = fixture;
-			if (fixture.Server == null)
-				fixture.Start();
-			requests = new PhysicsRequestFactory(fixture.Server);
+			requests = fixture.Requests();
 		}
 
 		[Fact]

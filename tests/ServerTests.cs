@@ -49,6 +49,16 @@ namespace SI.Tests
 			return Server;
 		}
 
+		/// <summary>
+		/// A client factory on the server, started on first use.
+		/// </summary>
+		public PhysicsRequestFactory Requests()
+		{
+			if (Server == null)
+				Start();
+			return new PhysicsRequestFactory(Server);
+		}
+
 		public void Dispose()
 		{
 			if (Server != null)
@@ -103,17 +113,13 @@ namespace SI.Tests
 
 	public class ServerTests : IClassFixture<ServerFixture>
 	{
-		private readonly ServerFixture fixture;
 		private readonly PhysicsRequestFactory requests;
 		private readonly ManualResetEvent done = new ManualResetEvent(false);
 		private object result;
 
 		public ServerTests(ServerFixture fixture)
 		{
-			this.fixture = fixture;
-			if (fixture.Server == null)
-				fixture.Start();
-			requests = new PhysicsRequestFactory(fixture.Server);
+			requests = fixture.Requests();
 		}
 
 		private void Completed(object sender, object e)
