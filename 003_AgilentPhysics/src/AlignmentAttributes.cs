@@ -12,7 +12,7 @@ namespace Agilent.Physics
 		// store the alignment's group and priority
 		private string m_Group;
 		/// <summary>
-		/// The priority value is stored but never used in the code shown here.
+		/// The group's priority; the Alignment builder orders the groups by it.
 		/// </summary>
 		private int m_Priority;
 

@@ -40,7 +40,7 @@ using Agilent.Physics;
 		private bool m_AdcOverload;
 		
 		/// <summary>
-		/// Raises an update on every call, even when already aligning; nothing shown here clears
+		/// Raises an update on every call, even when already aligning; ClearAligning clears
 		/// the flag.
 		/// </summary>
 		public void SetAligning()

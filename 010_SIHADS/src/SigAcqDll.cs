@@ -246,11 +246,6 @@ internal partial class Module {
 	[System.Security.SuppressUnmanagedCodeSecurityAttribute]
 	public static extern unsafe int dspd_fir(dsp_struct* p0, dsp_struct* p1, dsp_struct* p2, dsp_struct* p3);
 	/// <summary>
-	/// Always reports success, so loading the module never fails here whatever reason code it is
-	/// given.
-	/// </summary>
-
-	/// <summary>
 	/// Turns a null-terminated native byte string into a managed string and writes it to debug
 	/// output. The pointer must point to valid memory that ends in a terminator.
 	/// </summary>

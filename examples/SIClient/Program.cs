@@ -109,6 +109,11 @@ namespace SIClient
 			// An alignment run by name (the second argument), with its events.
 			string alignmentName = args.Length > 1 ? args[1] : "AbsoluteAmplitudeAlignment";
 			Alignment.AlignmentRequest run = (Alignment.AlignmentRequest)factory.ConstructAlignment(alignmentName);
+			if (run == null)
+			{
+				Console.WriteLine("The server has no alignment named " + alignmentName + "; its alignments are listed above.");
+				return 1;
+			}
 			run.Begin += PhysicsResultShim.Create(new EventHandler(delegate (object sender, EventArgs e) { Console.WriteLine("  Begin"); }));
 			run.End += PhysicsResultShim.Create(new EventHandler(delegate (object sender, EventArgs e) { Console.WriteLine("  End"); }));
 			Completion runDone = new Completion();
@@ -127,7 +132,7 @@ namespace SIClient
 			iq.Complete += IQPairs.EventShim.Create(new IQPairs.CompleteEventHandler(iqDone.Handler));
 			IQPairs.CompleteEventArgs block = (IQPairs.CompleteEventArgs)iqDone.Run(iq);
 			Console.WriteLine("IQPairs at " + iq.CenterFrequency + " Hz: " + block.AcquisitionPoints + " points ("
-				+ block.Data.Length + " values), sample interval " + block.SampleInterval + " s, acquisition time " + block.ActualAcqTime + " s");
+				+ 2 * block.AcquisitionPoints + " values), sample interval " + block.SampleInterval + " s, acquisition time " + block.ActualAcqTime + " s");
 			for (int k = 0; k < 5 && 2 * k + 1 < block.Data.Length; k++)
 				Console.WriteLine("  I " + block.Data[2 * k] + "  Q " + block.Data[2 * k + 1]);
 			return 0;

@@ -448,9 +448,7 @@ namespace SIMngr
 				MessageBox.Show(this,"Please fill in all information",
 					"Profile missing information",
 					MessageBoxButtons.OK,MessageBoxIcon.Information);
-				// DialogResult.None keeps the dialog open. The Save button is declared with
-				// DialogResult.Cancel, so without resetting it here a failed validation would
-				// close the dialog as cancelled.
+				// DialogResult.None keeps the dialog open.
 				this.DialogResult = DialogResult.None;
 				return;
 			}
