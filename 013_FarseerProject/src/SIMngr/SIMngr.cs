@@ -320,6 +320,7 @@ namespace SIMngr
 				// differ from "Untitled".
 				UpdateUI(dlg.profileName);
 			}
+			dlg.Dispose();
 		}
 
 		private void buttonEdit_Click(object sender, System.EventArgs e)
@@ -395,6 +396,7 @@ namespace SIMngr
 				{
 					UpdateUI(dlg.profileName);
 				}
+				dlg.Dispose();
 			}
 		}
 		private void UpdateSelectedProfile()
