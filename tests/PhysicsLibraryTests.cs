@@ -1,7 +1,10 @@
 using System;
 using System.IO;
 using Agilent.Physics;
+using Agilent.SAPhysics.Alignment;
 using Agilent.SAPhysics.IQPairs;
+using Agilent.SAPhysics.SweptBuckets;
+using Agilent.SAPhysics.VersionInformation;
 using Xunit;
 
 namespace SI.Tests
@@ -18,6 +21,7 @@ namespace SI.Tests
 				saved.CenterFrequency = 2.5e9;
 				saved.AcquisitionPoints = 4096;
 				saved.DCCoupled = true;
+				saved.DataSourceLocation = "capture.txt";
 				saved.Save(file);
 
 				IQPairsRequest recalled = new IQPairsRequest(null);
@@ -25,11 +29,32 @@ namespace SI.Tests
 				Assert.Equal(2.5e9, recalled.CenterFrequency);
 				Assert.Equal(4096, recalled.AcquisitionPoints);
 				Assert.True(recalled.DCCoupled);
+				Assert.Equal("capture.txt", recalled.DataSourceLocation);
 			}
 			finally
 			{
 				File.Delete(file);
 			}
+		}
+
+		[Fact]
+		public void UnsetSettingsCompareAlikeBothWaysAndPrint()
+		{
+			IQPairsParameters iq = new IQPairsParameters(), iqWithFile = new IQPairsParameters();
+			iqWithFile.DataSourceLocation = "capture.txt";
+			SweptBucketsParameters swept = new SweptBucketsParameters(), sweptWithFile = new SweptBucketsParameters(), sweptWithMode = new SweptBucketsParameters();
+			sweptWithFile.DataSourceLocation = "buckets.csv";
+			sweptWithMode.GainBalanceMode = "DynamicRange";
+			VersionInformationParameters version = new VersionInformationParameters(), versionWithAssembly = new VersionInformationParameters();
+			versionWithAssembly.UpdatedAssembly = new HardwareAssembly();
+			object[,] pairs = { { iq, iqWithFile }, { swept, sweptWithFile }, { swept, sweptWithMode }, { version, versionWithAssembly } };
+			for (int i = 0; i < pairs.GetLength(0); i++)
+			{
+				Assert.False(pairs[i, 0].Equals(pairs[i, 1]));
+				Assert.False(pairs[i, 1].Equals(pairs[i, 0]));
+			}
+
+			Assert.Contains("Data=", new AlignmentParameters().ToString());
 		}
 
 		[Fact]

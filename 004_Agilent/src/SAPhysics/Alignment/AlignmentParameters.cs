@@ -159,13 +159,13 @@ namespace Agilent.SAPhysics.Alignment
 
 			bool equalsVal = true;
 			equalsVal &= (this.EvalOnly == cparams.EvalOnly);
-			if ( Data != null )
+			if ( Data != null || cparams.Data != null )
 			{
-				equalsVal &= (this.Data == cparams.Data);
+				equalsVal &= Object.Equals(this.Data, cparams.Data);
 			}
-			if ( AlignmentHeader != null )
+			if ( AlignmentHeader != null || cparams.AlignmentHeader != null )
 			{
-				equalsVal &= (this.AlignmentHeader == cparams.AlignmentHeader);
+				equalsVal &= Object.Equals(this.AlignmentHeader, cparams.AlignmentHeader);
 			}
 			return equalsVal;
 		}
@@ -207,8 +207,8 @@ namespace Agilent.SAPhysics.Alignment
 		{
 			StringBuilder sb = new StringBuilder();
 			sb.Append("EvalOnly=" + this.EvalOnly.ToString() + Environment.NewLine);
-			sb.Append("Data=" + this.Data.ToString() + Environment.NewLine);
-			sb.Append("AlignmentHeader=" + this.AlignmentHeader.ToString() + Environment.NewLine);
+			sb.Append("Data=" + this.Data + Environment.NewLine);
+			sb.Append("AlignmentHeader=" + this.AlignmentHeader + Environment.NewLine);
 		
 			return sb.ToString();
 		}

@@ -212,45 +212,51 @@ namespace Agilent.SAPhysics.Alignment
 		{
 			add
 			{
-				Monitor.Enter(m_eventLock);
-				( (IAlignmentEventsAlgorithm)m_algorithm ).AddBeginEventHandler( value, PhysicsParameters.Guid);
-				Monitor.Exit( m_eventLock );
+				lock (m_eventLock)
+				{
+					( (IAlignmentEventsAlgorithm)m_algorithm ).AddBeginEventHandler( value, PhysicsParameters.Guid);
+				}
 			}
 			remove
 			{
-				Monitor.Enter( m_eventLock );
-				( (IAlignmentEventsAlgorithm)m_algorithm ).RemoveBeginEventHandler( value, PhysicsParameters.Guid);
-				Monitor.Exit( m_eventLock );
+				lock (m_eventLock)
+				{
+					( (IAlignmentEventsAlgorithm)m_algorithm ).RemoveBeginEventHandler( value, PhysicsParameters.Guid);
+				}
 			}
 		}
 		public event EventHandler End
 		{
 			add
 			{
-				Monitor.Enter(m_eventLock);
-				( (IAlignmentEventsAlgorithm)m_algorithm ).AddEndEventHandler( value, PhysicsParameters.Guid);
-				Monitor.Exit( m_eventLock );
+				lock (m_eventLock)
+				{
+					( (IAlignmentEventsAlgorithm)m_algorithm ).AddEndEventHandler( value, PhysicsParameters.Guid);
+				}
 			}
 			remove
 			{
-				Monitor.Enter( m_eventLock );
-				( (IAlignmentEventsAlgorithm)m_algorithm ).RemoveEndEventHandler( value, PhysicsParameters.Guid);
-				Monitor.Exit( m_eventLock );
+				lock (m_eventLock)
+				{
+					( (IAlignmentEventsAlgorithm)m_algorithm ).RemoveEndEventHandler( value, PhysicsParameters.Guid);
+				}
 			}
 		}
 		public event CompleteEventHandler Complete
 		{
 			add
 			{
-				Monitor.Enter(m_eventLock);
-				( (IAlignmentEventsAlgorithm)m_algorithm ).AddCompleteEventHandler( value, PhysicsParameters.Guid);
-				Monitor.Exit( m_eventLock );
+				lock (m_eventLock)
+				{
+					( (IAlignmentEventsAlgorithm)m_algorithm ).AddCompleteEventHandler( value, PhysicsParameters.Guid);
+				}
 			}
 			remove
 			{
-				Monitor.Enter( m_eventLock );
-				( (IAlignmentEventsAlgorithm)m_algorithm ).RemoveCompleteEventHandler( value, PhysicsParameters.Guid);
-				Monitor.Exit( m_eventLock );
+				lock (m_eventLock)
+				{
+					( (IAlignmentEventsAlgorithm)m_algorithm ).RemoveCompleteEventHandler( value, PhysicsParameters.Guid);
+				}
 			}
 		}
 		#endregion
@@ -266,8 +272,8 @@ namespace Agilent.SAPhysics.Alignment
 		{
 			StringBuilder s=new StringBuilder();
 			s.Append("EvalOnly=" + this.EvalOnly.ToString() + Environment.NewLine);
-			s.Append("Data=" + this.Data.ToString() + Environment.NewLine);
-			s.Append("AlignmentHeader=" + this.AlignmentHeader.ToString() + Environment.NewLine);
+			s.Append("Data=" + this.Data + Environment.NewLine);
+			s.Append("AlignmentHeader=" + this.AlignmentHeader + Environment.NewLine);
 			return s.ToString();
 		}
 

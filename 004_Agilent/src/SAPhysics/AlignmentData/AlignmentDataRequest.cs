@@ -168,15 +168,17 @@ namespace Agilent.SAPhysics.AlignmentData
 		{
 			add
 			{
-				Monitor.Enter(m_eventLock);
-				( (IAlignmentDataEventsAlgorithm)m_algorithm ).AddCompleteEventHandler( value, PhysicsParameters.Guid);
-				Monitor.Exit( m_eventLock );
+				lock (m_eventLock)
+				{
+					( (IAlignmentDataEventsAlgorithm)m_algorithm ).AddCompleteEventHandler( value, PhysicsParameters.Guid);
+				}
 			}
 			remove
 			{
-				Monitor.Enter( m_eventLock );
-				( (IAlignmentDataEventsAlgorithm)m_algorithm ).RemoveCompleteEventHandler( value, PhysicsParameters.Guid);
-				Monitor.Exit( m_eventLock );
+				lock (m_eventLock)
+				{
+					( (IAlignmentDataEventsAlgorithm)m_algorithm ).RemoveCompleteEventHandler( value, PhysicsParameters.Guid);
+				}
 			}
 		}
 		#endregion

@@ -117,7 +117,7 @@ namespace Agilent.SAPhysics.AnalogDebug
 
 			bool equalsVal = true;
 			equalsVal &= (this.Command == cparams.Command);
-			if ( SelectedTestpoint != null )
+			if ( SelectedTestpoint != null || cparams.SelectedTestpoint != null )
 			{
 				equalsVal &= (this.SelectedTestpoint == cparams.SelectedTestpoint);
 			}
@@ -156,7 +156,7 @@ namespace Agilent.SAPhysics.AnalogDebug
 		{
 			StringBuilder sb = new StringBuilder();
 			sb.Append("Command=" + this.Command.ToString() + Environment.NewLine);
-			sb.Append("SelectedTestpoint=" + this.SelectedTestpoint.ToString() + Environment.NewLine);
+			sb.Append("SelectedTestpoint=" + this.SelectedTestpoint + Environment.NewLine);
 
 			return sb.ToString();
 		}

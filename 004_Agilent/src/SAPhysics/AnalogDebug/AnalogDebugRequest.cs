@@ -135,15 +135,17 @@ namespace Agilent.SAPhysics.AnalogDebug
 		{
 			add
 			{
-				Monitor.Enter(m_eventLock);
-				((IAnalogDebugEventsAlgorithm)m_algorithm).AddCompleteEventHandler(value, PhysicsParameters.Guid);
-				Monitor.Exit( m_eventLock );
+				lock (m_eventLock)
+				{
+					((IAnalogDebugEventsAlgorithm)m_algorithm).AddCompleteEventHandler(value, PhysicsParameters.Guid);
+				}
 			}
 			remove
 			{
-				Monitor.Enter( m_eventLock );
-				((IAnalogDebugEventsAlgorithm)m_algorithm).RemoveCompleteEventHandler( value, PhysicsParameters.Guid);
-				Monitor.Exit( m_eventLock );
+				lock (m_eventLock)
+				{
+					((IAnalogDebugEventsAlgorithm)m_algorithm).RemoveCompleteEventHandler( value, PhysicsParameters.Guid);
+				}
 			}
 		}
 		#endregion
@@ -159,7 +161,7 @@ namespace Agilent.SAPhysics.AnalogDebug
 		{
 			StringBuilder s=new StringBuilder();
 			s.Append("Command=" + this.Command.ToString() + Environment.NewLine);
-			s.Append("SelectedTestpoint=" + this.SelectedTestpoint.ToString() + Environment.NewLine);
+			s.Append("SelectedTestpoint=" + this.SelectedTestpoint + Environment.NewLine);
 			return s.ToString();
 		}
 
@@ -176,6 +178,10 @@ namespace Agilent.SAPhysics.AnalogDebug
 			if (String.Compare(name, "Command") == 0)
 			{
 				this.Command = (CommandEnum)Enum.Parse(typeof(CommandEnum), val);
+			}
+			else if (String.Compare(name, "SelectedTestpoint") == 0)
+			{
+				this.SelectedTestpoint = val;
 			}
 		}
 		#endregion

@@ -73,14 +73,13 @@ namespace Agilent.SAPhysics.AssemblyUpdate
 
          bool result = true;
          result &= (this.Command == params2.Command);
-         // A null DataFileName on this instance skips the comparison, so it matches any file name
-         // on the other side.
-         if (this.DataFileName != null)
+         // A member is not compared when it is null on both sides.
+         if (this.DataFileName != null || params2.DataFileName != null)
          {
             result &= this.DataFileName == params2.DataFileName;
          }
          
-         if (this.TargetLocation != null)
+         if (this.TargetLocation != null || params2.TargetLocation != null)
          {
             result &= this.TargetLocation == params2.TargetLocation;
          }

@@ -92,21 +92,24 @@ namespace Agilent.SAPhysics.AssemblyUpdate
       {
          StringBuilder sb = new StringBuilder();
          sb.Append("Command=" + Command.ToString() + Environment.NewLine);
-         // Calls ToString on the value directly, so this needs DataFileName and TargetLocation to
-         // be non-null.
-         sb.Append("DataFileName=" + DataFileName.ToString() + Environment.NewLine);
-         sb.Append("TargetLocation=" + TargetLocation.ToString() + Environment.NewLine);
+         // A null DataFileName or TargetLocation prints as an empty value.
+         sb.Append("DataFileName=" + DataFileName + Environment.NewLine);
+         sb.Append("TargetLocation=" + TargetLocation + Environment.NewLine);
 
          return sb.ToString();
       }
 
       public override void ParsePropertyFromString(string name, string val)
       {
-         // Only "Command" is recognised; other names are ignored. Enum.Parse throws on a value
-         // that isn't a CommandEnum name.
+         // "Command" and "DataFileName" are recognised; other names are ignored. Enum.Parse
+         // throws on a value that isn't a CommandEnum name.
          if (String.Compare(name, "Command") == 0)
          {
             Command = (CommandEnum)Enum.Parse(typeof(CommandEnum), val);
+         }
+         else if (String.Compare(name, "DataFileName") == 0)
+         {
+            DataFileName = val;
          }
       }
    }

@@ -793,11 +793,9 @@ namespace Agilent.SAPhysics.IQPairs
             equal &= AutoAttenuator == objType.AutoAttenuator;
             equal &= CenterFrequency == objType.CenterFrequency;
             equal &= DataFormat == objType.DataFormat;
-            // A null location on this side skips the location check, so a null location here
-            // matches any location on the other side, while a non-null one must match exactly; a
-            // null on the other side does not skip it. Equality can therefore differ depending on
-            // which side Equals is called on.
-            if(DataSourceLocation != null)
+            // The location check is skipped only when both locations are null, so a null
+            // location equals only a null location, whichever side Equals is called on.
+            if(DataSourceLocation != null || objType.DataSourceLocation != null)
             {
                 equal &= DataSourceLocation == objType.DataSourceLocation; 
             }
@@ -851,8 +849,7 @@ namespace Agilent.SAPhysics.IQPairs
         }
 
         /// <summary>
-        /// XOR of every compared field's hash. Equal instances give equal hashes for all fields
-        /// except the null-location case noted below. XOR is order-free, and two equal field hashes
+        /// XOR of every compared field's hash, so equal instances give equal hashes. XOR is order-free, and two equal field hashes
         /// cancel, so for example two bool settings that are both true add nothing, and swapping
         /// values between same-typed fields leaves the hash unchanged.
         /// </summary>
@@ -868,10 +865,7 @@ namespace Agilent.SAPhysics.IQPairs
             hashCode ^= AutoAttenuator.GetHashCode();
             hashCode ^= CenterFrequency.GetHashCode();
             hashCode ^= DataFormat.GetHashCode();
-            // A null location adds nothing to the hash. With the equality rule above, two
-            // instances that differ only in their locations can compare equal and still have
-            // different hashes when only one location is null, so keep these two null rules in
-            // mind together when changing either.
+            // A null location adds nothing to the hash; it equals only another null location.
             if(DataSourceLocation != null)
             {
                 hashCode ^= DataSourceLocation.GetHashCode();

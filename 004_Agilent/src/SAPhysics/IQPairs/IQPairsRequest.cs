@@ -616,6 +616,8 @@ namespace Agilent.SAPhysics.IQPairs
 				this.CenterFrequency = Double.Parse(val);
 			else if (string.Compare(name, "DataFormat") == 0)
 				this.DataFormat = (DataFormat)Enum.Parse(typeof(DataFormat), val);
+			else if (string.Compare(name, "DataSourceLocation") == 0)
+				this.DataSourceLocation = val;
 			else if (string.Compare(name, "DataSourceLocationType") == 0)
 				this.DataSourceLocationType = (DataSource.LocationType)Enum.Parse(typeof(DataSource.LocationType), val);
 			else if (string.Compare(name, "DataSourceSimulationType") == 0)

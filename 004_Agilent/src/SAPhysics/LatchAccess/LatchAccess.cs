@@ -149,21 +149,28 @@ namespace Agilent.SAPhysics.LatchAccess
 				throw new Exception(String.Format("{0} does not exist", filename));
 
 			StreamReader sr = File.OpenText(filename);
-			string input;
-			while((input=sr.ReadLine()) != null)
+			try
 			{
-				Regex r = new Regex(@"(?<name>[\w\ /]+),(?<value>\w+)", RegexOptions.IgnoreCase);
-				Match m = r.Match(input);
-				if(m.Success)
+				string input;
+				while((input=sr.ReadLine()) != null)
 				{
-					string name = m.Result("${name}");
-					ulong val = ulong.Parse(m.Result("${value}"), NumberStyles.AllowHexSpecifier|NumberStyles.AllowLeadingWhite|NumberStyles.AllowTrailingWhite);
-					priority.Add(name);
-					latchandvals.Add(name, val);
+					Regex r = new Regex(@"(?<name>[\w\ /]+),(?<value>\w+)", RegexOptions.IgnoreCase);
+					Match m = r.Match(input);
+					if(m.Success)
+					{
+						string name = m.Result("${name}");
+						ulong val = ulong.Parse(m.Result("${value}"), NumberStyles.AllowHexSpecifier|NumberStyles.AllowLeadingWhite|NumberStyles.AllowTrailingWhite);
+						priority.Add(name);
+						latchandvals.Add(name, val);
+					}
 				}
 			}
-			sr.Close();
+			finally
+			{
+				sr.Close();
+			}
 
+			m_LatchAccessRequest.Clear();
 			m_LatchAccessRequest.SetValuePriority = priority;
 			m_LatchAccessRequest.SetValueTable = latchandvals;
 			m_LatchAccessRequest.Process();

@@ -49,16 +49,16 @@ namespace Agilent.SAPhysics.LatchAccess
 				return false;
 
 			bool equal = true ;
-			// NULLs are a valid member state; don't compare them
-			if( this.SetValueTable != null )
+			// NULLs are a valid member state; don't compare two of them
+			if( this.SetValueTable != null || o.SetValueTable != null )
 				equal &= (this.SetValueTable == o.SetValueTable);
-			if( this.ReadValueArrayList != null )
+			if( this.ReadValueArrayList != null || o.ReadValueArrayList != null )
 				equal &= (this.ReadValueArrayList == o.ReadValueArrayList);
-			if( this.SetLockStateTable != null )
+			if( this.SetLockStateTable != null || o.SetLockStateTable != null )
 				equal &= (this.SetLockStateTable == o.SetLockStateTable);
-			if( this.ReadLockStateArrayList != null )
+			if( this.ReadLockStateArrayList != null || o.ReadLockStateArrayList != null )
 				equal &= (this.ReadLockStateArrayList == o.ReadLockStateArrayList);
-			if( this.SetValuePriority != null )
+			if( this.SetValuePriority != null || o.SetValuePriority != null )
 				equal &= (this.SetValuePriority == o.SetValuePriority);
 			return equal ;
 		}

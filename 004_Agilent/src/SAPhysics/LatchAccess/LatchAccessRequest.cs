@@ -96,16 +96,18 @@ namespace Agilent.SAPhysics.LatchAccess
 		{
 			add
 			{
-				Monitor.Enter( m_eventLock );
-				((ILatchAccessEventsAlgorithm) m_algorithm).AddCompleteEventHandler( value, this.PhysicsParameters.Guid );
-				Monitor.Exit( m_eventLock );
+				lock (m_eventLock)
+				{
+					((ILatchAccessEventsAlgorithm) m_algorithm).AddCompleteEventHandler( value, this.PhysicsParameters.Guid );
+				}
 			}
 		 
 			remove
 			{
-				Monitor.Enter( m_eventLock );
-				((ILatchAccessEventsAlgorithm)m_algorithm).RemoveCompleteEventHandler( value, this.PhysicsParameters.Guid );		
-				Monitor.Exit( m_eventLock );
+				lock (m_eventLock)
+				{
+					((ILatchAccessEventsAlgorithm)m_algorithm).RemoveCompleteEventHandler( value, this.PhysicsParameters.Guid );		
+				}
 			}
 		}
 

@@ -55,16 +55,18 @@ namespace Agilent.SAPhysics.PhysicsHardwareStatistics
 		{
 			add
 			{
-				Monitor.Enter( m_eventLock );
-				((IPhysicsHardwareStatisticsEventsAlgorithm) m_algorithm).AddCompleteEventHandler( value, this.PhysicsParameters.Guid );
-				Monitor.Exit( m_eventLock );
+				lock (m_eventLock)
+				{
+					((IPhysicsHardwareStatisticsEventsAlgorithm) m_algorithm).AddCompleteEventHandler( value, this.PhysicsParameters.Guid );
+				}
 			}
 		 
 			remove
 			{
-				Monitor.Enter( m_eventLock );
-				((IPhysicsHardwareStatisticsEventsAlgorithm)m_algorithm).RemoveCompleteEventHandler( value, this.PhysicsParameters.Guid );		
-				Monitor.Exit( m_eventLock );
+				lock (m_eventLock)
+				{
+					((IPhysicsHardwareStatisticsEventsAlgorithm)m_algorithm).RemoveCompleteEventHandler( value, this.PhysicsParameters.Guid );		
+				}
 			}
 		}
 

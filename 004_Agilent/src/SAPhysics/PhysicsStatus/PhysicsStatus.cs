@@ -329,15 +329,17 @@ namespace Agilent.SAPhysics.PhysicsStatus
         {
             add
             {
-                Monitor.Enter(m_eventLock);
-                ((IPhysicsStatusEventsAlgorithm)m_algorithm).AddCompleteEventHandler(value, PhysicsParameters.Guid);
-                Monitor.Exit(m_eventLock);
+                lock (m_eventLock)
+                {
+                    ((IPhysicsStatusEventsAlgorithm)m_algorithm).AddCompleteEventHandler(value, PhysicsParameters.Guid);
+                }
             }
             remove
             {
-                Monitor.Enter(m_eventLock);
-                ((IPhysicsStatusEventsAlgorithm)m_algorithm).RemoveCompleteEventHandler(value, PhysicsParameters.Guid);
-                Monitor.Exit(m_eventLock);
+                lock (m_eventLock)
+                {
+                    ((IPhysicsStatusEventsAlgorithm)m_algorithm).RemoveCompleteEventHandler(value, PhysicsParameters.Guid);
+                }
             }
         }
 

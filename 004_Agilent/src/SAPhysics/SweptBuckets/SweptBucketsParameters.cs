@@ -1058,7 +1058,7 @@ namespace Agilent.SAPhysics.SweptBuckets
 			equal &= CenterFrequency == rhs.CenterFrequency;
 			equal &= DCCoupled == rhs.DCCoupled;
 			equal &= DataAmount == rhs.DataAmount;
-			if ( null != DataSourceLocation )
+			if ( null != DataSourceLocation || null != rhs.DataSourceLocation )
 			{
 				equal &= DataSourceLocation == rhs.DataSourceLocation;
 			}
@@ -1073,7 +1073,7 @@ namespace Agilent.SAPhysics.SweptBuckets
 			equal &= FrameTrigPeriod == rhs.FrameTrigPeriod;
 			equal &= FrameTrigSync == rhs.FrameTrigSync;
 			equal &= FrameTrigOffsetOnce == rhs.FrameTrigOffsetOnce;
-			if ( null != GainBalanceMode )
+			if ( null != GainBalanceMode || null != rhs.GainBalanceMode )
 			{
 				equal &= GainBalanceMode == rhs.GainBalanceMode;
 			}

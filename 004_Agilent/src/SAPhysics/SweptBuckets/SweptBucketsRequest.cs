@@ -269,8 +269,7 @@ namespace Agilent.SAPhysics.SweptBuckets
             set { PhysicsParameters.FrameTrigOffsetOnce = value; }
         }
         /// <summary>
-        /// Holds free text. ParsePropertyFromString has no branch for this name, so it is only
-        /// changed through this setter.
+        /// Holds free text, read back as it is by ParsePropertyFromString.
         /// </summary>
         public String GainBalanceMode
         {
@@ -675,8 +674,7 @@ namespace Agilent.SAPhysics.SweptBuckets
 		/// <summary>
 		/// Writes every setting as one "Name=Value" line, each ending in Environment.NewLine, in
 		/// the same order the constructor sets defaults. Values use the current culture's
-		/// formatting. A null DataSourceLocation or GainBalanceMode makes this throw
-		/// NullReferenceException, because ToString is called on each value.
+		/// formatting. A null DataSourceLocation or GainBalanceMode prints as an empty value.
 		/// </summary>
 		public override String ToString() 
 		{
@@ -693,7 +691,7 @@ namespace Agilent.SAPhysics.SweptBuckets
 			sb.Append("CenterFrequency=" + CenterFrequency.ToString() + Environment.NewLine);
 			sb.Append("DCCoupled=" + DCCoupled.ToString() + Environment.NewLine);
 			sb.Append("DataAmount=" + DataAmount.ToString() + Environment.NewLine);
-			sb.Append("DataSourceLocation=" + DataSourceLocation.ToString() + Environment.NewLine);
+			sb.Append("DataSourceLocation=" + DataSourceLocation + Environment.NewLine);
 			sb.Append("DataSourceLocationType=" + DataSourceLocationType.ToString() + Environment.NewLine);
 			sb.Append("DataSourceSimulationType=" + DataSourceSimulationType.ToString() + Environment.NewLine);
 			sb.Append("DataOffset=" + DataOffset.ToString() + Environment.NewLine);
@@ -705,7 +703,7 @@ namespace Agilent.SAPhysics.SweptBuckets
 			sb.Append("FrameTrigPeriod=" + FrameTrigPeriod.ToString() + Environment.NewLine);
 			sb.Append("FrameTrigSync=" + FrameTrigSync.ToString() + Environment.NewLine);
 			sb.Append("FrameTrigOffsetOnce=" + FrameTrigOffsetOnce.ToString() + Environment.NewLine);
-			sb.Append("GainBalanceMode=" + GainBalanceMode.ToString() + Environment.NewLine);
+			sb.Append("GainBalanceMode=" + GainBalanceMode + Environment.NewLine);
 			sb.Append("GateDelay=" + GateDelay.ToString() + Environment.NewLine);
 			sb.Append("GateDuration=" + GateDuration.ToString() + Environment.NewLine);
 			sb.Append("GateLevel=" + GateLevel.ToString() + Environment.NewLine);
@@ -821,6 +819,10 @@ namespace Agilent.SAPhysics.SweptBuckets
 			{
 				DataAmount = Int32.Parse(val);
 			}
+  			else if (String.Compare(name, "DataSourceLocation") == 0) 
+			{
+				DataSourceLocation = val;
+			}
   			else if (String.Compare(name, "DataSourceLocationType") == 0) 
 			{
 				DataSourceLocationType = (DataSource.LocationType)Enum.Parse(typeof(DataSource.LocationType), val);
@@ -864,6 +866,10 @@ namespace Agilent.SAPhysics.SweptBuckets
   			else if (String.Compare(name, "FrameTrigOffsetOnce") == 0) 
 			{
 				FrameTrigOffsetOnce = Double.Parse(val);
+			}
+  			else if (String.Compare(name, "GainBalanceMode") == 0) 
+			{
+				GainBalanceMode = val;
 			}
   			else if (String.Compare(name, "GateDelay") == 0) 
 			{

@@ -90,9 +90,8 @@ namespace Agilent.SAPhysics.VersionInformation
             // Check these property values against the supplied object's property values.
             equality = true;
             equality &= (Command == comparison.Command);
-            // When this side is null the assembly is not compared at all, so equality is not
-            // symmetric.
-            if (UpdatedAssembly != null)
+            // The assembly is not compared when both sides are null.
+            if (UpdatedAssembly != null || comparison.UpdatedAssembly != null)
             {
                 // Uses reference equality because HardwareAssembly overrides neither == nor
                 // Equals.

@@ -106,8 +106,8 @@ namespace Agilent.SAPhysics.VersionInformation
         {
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             sb.Append("Command=" + Command.ToString() + Environment.NewLine);
-            // Throws if UpdatedAssembly has been set to null.
-            sb.Append("UpdatedAssembly=" + UpdatedAssembly.ToString() + Environment.NewLine);
+            // A null UpdatedAssembly prints as an empty value.
+            sb.Append("UpdatedAssembly=" + UpdatedAssembly + Environment.NewLine);
             return sb.ToString();
         }
 
