@@ -291,8 +291,15 @@ namespace SI
             }
         }
 
+        private delegate void UpdateServerStatusDelegate(string status, System.Drawing.Color color);
         public void UpdateServerStatus(string status, System.Drawing.Color color)
         {
+            // The start-up runs on a timer thread; the label is set on the window's own thread.
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new UpdateServerStatusDelegate(this.UpdateServerStatus), new object[] { status, color });
+                return;
+            }
             try
             {
                 lock (m_lockobject)
