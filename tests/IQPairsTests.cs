@@ -51,9 +51,14 @@ namespace SI.Tests
 		{
 			IQPairsRequest request = (IQPairsRequest)requests.ConstructRequest("IQPairs");
 			request.AcquisitionPoints = 100;
-			ManualResetEvent completed = new ManualResetEvent(false), aborted = new ManualResetEvent(false);
+			ManualResetEvent completed = new ManualResetEvent(false), aborted = new ManualResetEvent(false), alsoAborted = new ManualResetEvent(false);
 			request.Complete += EventShim.Create(delegate (object sender, object e) { completed.Set(); });
-			request.BaseComplete += PhysicsResultShim.Create(new BaseCompleteEventHandler(delegate (object sender, object e) { aborted.Set(); }));
+			// Each handler removes itself when notified; the other is still notified.
+			BaseCompleteEventHandler first = null, second = null;
+			first = PhysicsResultShim.Create(new BaseCompleteEventHandler(delegate (object sender, object e) { request.BaseComplete -= first; aborted.Set(); }));
+			second = PhysicsResultShim.Create(new BaseCompleteEventHandler(delegate (object sender, object e) { request.BaseComplete -= second; alsoAborted.Set(); }));
+			request.BaseComplete += first;
+			request.BaseComplete += second;
 
 			fixture.Server.Pause();
 			Thread.Sleep(200);
@@ -62,12 +67,26 @@ namespace SI.Tests
 				request.Process();
 				request.Abort();
 				Assert.True(aborted.WaitOne(5000));
+				Assert.True(alsoAborted.WaitOne(5000));
 			}
 			finally
 			{
 				fixture.Server.Continue();
 			}
 			Assert.False(completed.WaitOne(500));
+		}
+
+		[Fact]
+		public void AbortOfAQueuedRequestLeavesTheRunningOneToComplete()
+		{
+			IQPairsRequest running = (IQPairsRequest)requests.ConstructRequest("IQPairs"), queued = (IQPairsRequest)requests.ConstructRequest("IQPairs");
+			running.AcquisitionPoints = queued.AcquisitionPoints = 100;
+			ManualResetEvent done = new ManualResetEvent(false);
+			object result = null;
+			running.WaitForTrigger += PhysicsResultShim.Create(new WaitForTriggerEventHandler(delegate (object sender, object e) { queued.Process(); queued.Abort(); }));
+			running.Complete += EventShim.Create(delegate (object sender, object e) { result = e; done.Set(); });
+			running.Process();
+			Assert.Equal(100, ((CompleteEventArgs)ServerFixture.Wait(done, ref result)).AcquisitionPoints);
 		}
 	}
 

@@ -86,6 +86,15 @@ namespace SI.Tests
 			queue.Send(first);
 			queue.Clear();
 			Assert.Null(queue.Receive(0));
+
+			// A full circular buffer drops its oldest entry.
+			CircularBuffer recent = new CircularBuffer(2);
+			recent.Put("a");
+			recent.Put("b");
+			recent.Put("c");
+			Assert.Equal("b", recent.Get());
+			Assert.Equal("c", recent.Get());
+			Assert.True(recent.IsEmpty());
 		}
 
 		[Fact]

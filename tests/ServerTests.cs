@@ -213,10 +213,14 @@ namespace SI.Tests
 			using (ServerFixture fixture = new ServerFixture())
 			{
 				PhysicsServer server = fixture.Start();
+				// A paused server stops too.
+				server.Pause();
+				Thread.Sleep(200);
 				Thread stopper = new Thread(server.Stop);
+				stopper.IsBackground = true;
 				stopper.Start();
-				Assert.True(stopper.Join(10000));
 				fixture.Server = null;
+				Assert.True(stopper.Join(10000));
 
 				ManualResetEvent done = new ManualResetEvent(false);
 				RequestTypesListRequest request = (RequestTypesListRequest)new PhysicsRequestFactory(server).ConstructRequest("RequestTypesList");

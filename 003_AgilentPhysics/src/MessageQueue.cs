@@ -3,8 +3,8 @@ using System.Collections;
 using System.Threading;
 
 /// <summary>
-/// Fixed capacity; Put never checks IsFull, so writing to a full buffer overwrites the oldest entry
-/// and pushes m_Used above m_Size.
+/// Fixed capacity; Put on a full buffer overwrites the oldest entry, which Get then no longer
+/// returns.
 /// </summary>
 public class CircularBuffer
 {
@@ -29,7 +29,10 @@ public class CircularBuffer
 			m_Buffer[m_WritePos] = s;
 			// Wraps around, for example with size 4 the position after 3 is 0.
 			m_WritePos = (m_WritePos + 1) % m_Size;
-			m_Used++;
+			if (m_Used == m_Size)
+				m_ReadPos = m_WritePos;
+			else
+				m_Used++;
 		}
 	}
 

@@ -29,6 +29,8 @@ namespace Agilent.Physics
 
 		protected IPhysicsRequest m_request;
 		protected bool m_abortRequested;
+		/// <summary> Guid of the parameter set that PreExecute last let run. </summary>
+		private Guid m_executingGuid;
 		protected ExecutionStatus m_ExecutionStatus;
         public EventFilterLevel EventFilterLevel = EventFilterLevel.RequestOnly;
 
@@ -143,8 +145,10 @@ namespace Agilent.Physics
 		public virtual void Abort(IPhysicsParameters parameters)
 		{
 			// The flag is set before the queue is purged, so an Execute or PostExecute already
-			// running sees the abort.
-			m_abortRequested = true;
+			// running sees the abort. Only an abort of the running set (or of whatever runs, with
+			// null) sets it; a queued set is only taken off the queue.
+			if (parameters == null || parameters.Guid == m_executingGuid)
+				m_abortRequested = true;
 			// remove parameter set from server queue, so there is no tendency to execute it
 			m_server.RemoveParameter(parameters);
 			// Fire the complete event.
@@ -223,14 +227,15 @@ namespace Agilent.Physics
 			{
 				// Only handlers registered with exactly this guid are invoked; an abort with a
 				// null parameter set uses Guid.Empty and only reaches handlers registered with
-				// that guid.
-				IEnumerator myEnumerator = m_BaseCompleteHT.Keys.GetEnumerator();
+				// that guid. A copy is walked, so a handler may add or remove handlers meanwhile.
+				Hashtable handlers = (Hashtable) m_BaseCompleteHT.Clone();
+				IEnumerator myEnumerator = handlers.Keys.GetEnumerator();
 				BaseCompleteEventHandler handler;
 				Guid eGuid;
 				while (myEnumerator.MoveNext())
 				{
 					handler = myEnumerator.Current as BaseCompleteEventHandler ;
-					eGuid = (Guid) m_BaseCompleteHT[handler];
+					eGuid = (Guid) handlers[handler];
 					try
 					{
 						if (eGuid == guid)
@@ -356,6 +361,7 @@ namespace Agilent.Physics
 			{
 				abortRequested = parameters.AbortRequested;
 				m_abortRequested = false;
+				m_executingGuid = parameters.Guid;
 			}
 			if (abortRequested)
 				return true;

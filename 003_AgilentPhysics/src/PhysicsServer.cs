@@ -239,6 +239,10 @@ namespace Agilent.Physics
 				{
 					string s = "Error in physics server :" + ex.Message;
 					System.Diagnostics.Trace.Assert (false, s );
+					// The failed run is over, so its algorithm is idle and no longer active.
+					if (m_activeAlgorithm != null)
+						m_activeAlgorithm.ExecutionStatus = ExecutionStatus.Idle;
+					m_activeAlgorithm = null;
 				}
 			}
 		}
@@ -246,13 +250,14 @@ namespace Agilent.Physics
 		public void Stop()
 		{
 			// Shutdown order matters: the loop flag is set first, Clear then wakes the blocked
-			// Receive, and only after that does Join wait. A thread stuck in the pause wait is not
-			// released by this.
+			// Receive and Continue a thread in the pause wait, and only after that does Join wait.
 			m_state = State.Shuttingdown;
 			m_queue.Clear();		//release the physics thread
-			if ( m_activeAlgorithm != null )
+			Continue();
+			PhysicsAlgorithm activeAlgorithm = m_activeAlgorithm;
+			if ( activeAlgorithm != null )
 			{
-				m_activeAlgorithm.Abort( null );
+				activeAlgorithm.Abort( null );
 			}
 			m_thread.Join();
 		}

@@ -18,12 +18,14 @@ namespace Agilent.SAPhysics.IQPairs
 		}
 
 		/// <summary>
-		/// Stops an acquisition in progress before the queued requests are dropped.
+		/// Stops the acquisition in progress when the abort is of the running request; an abort of
+		/// a queued request only drops it.
 		/// </summary>
 		public override void Abort(IPhysicsParameters parameters)
 		{
-			m_sigAcq.abortAcq();
 			base.Abort(parameters);
+			if (m_abortRequested)
+				m_sigAcq.abortAcq();
 		}
 
 		protected void setupDownConverter()
