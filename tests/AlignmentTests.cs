@@ -41,6 +41,10 @@ namespace SI.Tests
 			StatusReporter.Instance.SetAlignmentRequired(flag);
 			AlignmentRequest request = (AlignmentRequest)requests.ConstructAlignment(name);
 			Assert.Equal(name, request.AlignmentName());
+			// Handlers never added can be removed.
+			request.Begin -= PhysicsResultShim.Create(delegate (object sender, EventArgs e) { });
+			request.End -= PhysicsResultShim.Create(delegate (object sender, EventArgs e) { });
+			request.Complete -= EventShim.Create(delegate (object sender, object e) { });
 
 			ArrayList events = ArrayList.Synchronized(new ArrayList());
 			CompleteEventArgs result = RunAlignment(request, events);

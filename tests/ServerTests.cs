@@ -6,6 +6,7 @@ using Agilent.Physics;
 using Agilent.Physics.AlignmentsList;
 using Agilent.Physics.Batch;
 using Agilent.Physics.RequestTypesList;
+using Agilent.SAPhysics.IQPairs;
 using SIHADS;
 using SIUtils;
 using Xunit;
@@ -113,12 +114,14 @@ namespace SI.Tests
 
 	public class ServerTests : IClassFixture<ServerFixture>
 	{
+		private readonly ServerFixture fixture;
 		private readonly PhysicsRequestFactory requests;
 		private readonly ManualResetEvent done = new ManualResetEvent(false);
 		private object result;
 
 		public ServerTests(ServerFixture fixture)
 		{
+			this.fixture = fixture;
 			requests = fixture.Requests();
 		}
 
@@ -165,6 +168,17 @@ namespace SI.Tests
 			Assert.Equal(8e6, capability.MaxIFBWGaussian);
 			Assert.Equal(8e6, (double)capability.Query["MaxIFBWGaussian"]);
 			Assert.Empty(capability.ResultInformation);
+		}
+
+		[Fact]
+		public void HandlersNeverAddedCanBeRemoved()
+		{
+			IQPairsAlgorithm iq = (IQPairsAlgorithm)new IQPairsAlgorithmBuilder().ConstructAlgorithm(fixture.Server);
+			iq.RemoveWaitForTriggerEventHandler(delegate (object sender, object e) { }, Guid.Empty);
+			iq.RemoveTriggeredEventHandler(delegate (object sender, EventArgs e) { }, Guid.Empty);
+			iq.RemoveCompleteEventHandler(delegate (object sender, object e) { }, Guid.Empty);
+			HWCapability.HWCapabilityAlgorithm capability = (HWCapability.HWCapabilityAlgorithm)new HWCapability.HWCapabilityAlgorithmBuilder().ConstructAlgorithm(fixture.Server);
+			capability.RemoveCompleteEventHandler(delegate (object sender, object e) { }, Guid.Empty);
 		}
 
 		[Fact]

@@ -68,7 +68,8 @@ namespace SIHADS
     }
 
     /// <summary>
-    /// Returns 0 on success and 1 if any step throws; steps after a failing one are not run.
+    /// Returns 0 on success and 1 if any step throws or reports 1; steps after a failing one are
+    /// not run.
     /// </summary>
     public static Int32 _dll_initialize()
     {
@@ -80,10 +81,12 @@ namespace SIHADS
         Module.__crt_dll_initialize();
 
         // now initialize the logical and RF hardware
-        LogicalHardwareDLL.Initialize();
-        SigAcqDll.Initialize();
+        result = LogicalHardwareDLL.Initialize();
+        if (0 == result)
+          result = SigAcqDll.Initialize();
 
-        DcDll.Initialize();
+        if (0 == result)
+          result = DcDll.Initialize();
       }
       catch (Exception ex)
       {
@@ -99,10 +102,10 @@ namespace SIHADS
       Int32 result = 0;
       try
       {
-        // order is important
-        DcDll.Terminate();
-        SigAcqDll.Terminate();
-        LogicalHardwareDLL.Terminate();
+        // order is important; every step runs, and a step that reports 1 makes the result 1
+        result |= DcDll.Terminate();
+        result |= SigAcqDll.Terminate();
+        result |= LogicalHardwareDLL.Terminate();
         Module.__crt_dll_terminate();
       }
       catch (Exception ex)

@@ -44,8 +44,10 @@ namespace Agilent.SAPhysics.Alignment
     public virtual void RemoveBeginEventHandler(EventHandler d, Guid guid)
     {
       System.Threading.Monitor.Enter(this);
-      // Throws if no begin handler was ever added, because the table is still null.
-      this.m_BeginEventsHT.Remove(d);
+      if (null != m_BeginEventsHT)
+      {
+        this.m_BeginEventsHT.Remove(d);
+      }
       System.Threading.Monitor.Exit(this);
     }
 
@@ -66,7 +68,10 @@ namespace Agilent.SAPhysics.Alignment
     public virtual void RemoveEndEventHandler(EventHandler d, Guid guid)
     {
       System.Threading.Monitor.Enter(this);
-      this.m_EndEventsHT.Remove(d);
+      if (null != m_EndEventsHT)
+      {
+        this.m_EndEventsHT.Remove(d);
+      }
       System.Threading.Monitor.Exit(this);
     }
 
@@ -87,7 +92,10 @@ namespace Agilent.SAPhysics.Alignment
     public virtual void RemoveCompleteEventHandler(CompleteEventHandler d, Guid guid)
     {
       System.Threading.Monitor.Enter(this);
-      this.m_CompleteEventsHT.Remove(d);
+      if (null != m_CompleteEventsHT)
+      {
+        this.m_CompleteEventsHT.Remove(d);
+      }
       System.Threading.Monitor.Exit(this);
     }
 

@@ -50,14 +50,17 @@ namespace Agilent.SAPhysics.HWCapability
 		}
 		
 		/// <summary>
-		/// The table is created only by the add method, so calling this before any handler was
-		/// added hits a null table.
+		/// The table is created only by the add method, so before any handler was added there is
+		/// nothing to remove.
 		/// </summary>
 		public void RemoveCompleteEventHandler(CompleteEventHandler d, Guid guid)
 		{
 			Monitor.Enter(this);
 		
-			m_CompleteEventsHT.Remove(d);
+			if (null != m_CompleteEventsHT)
+			{
+				m_CompleteEventsHT.Remove(d);
+			}
 
 			Monitor.Exit(this);
 		}

@@ -67,7 +67,10 @@ namespace Agilent.SAPhysics.IQPairs
 		{
 			Monitor.Enter(this);
 			
-			m_WaitForTriggerEventsHT.Remove(d);
+			if (null != m_WaitForTriggerEventsHT)
+			{
+				m_WaitForTriggerEventsHT.Remove(d);
+			}
 
 			Monitor.Exit(this);
 		}
@@ -92,7 +95,10 @@ namespace Agilent.SAPhysics.IQPairs
 		{
 			Monitor.Enter(this);
 			
-			m_TriggeredEventsHT.Remove(d);
+			if (null != m_TriggeredEventsHT)
+			{
+				m_TriggeredEventsHT.Remove(d);
+			}
 
 			Monitor.Exit(this);
 		}
@@ -125,7 +131,10 @@ namespace Agilent.SAPhysics.IQPairs
 		{
 			Monitor.Enter(this);
 		
-			m_CompleteEventsHT.Remove(d);
+			if (null != m_CompleteEventsHT)
+			{
+				m_CompleteEventsHT.Remove(d);
+			}
 
 			Monitor.Exit(this);
 		}

@@ -42,7 +42,10 @@ namespace Agilent.SAPhysics.PhysicsStatus
 		{
 			Monitor.Enter(this);
 		
-			m_CompleteEventsHT.Remove(d);
+			if (null != m_CompleteEventsHT)
+			{
+				m_CompleteEventsHT.Remove(d);
+			}
 
 			Monitor.Exit(this);
 		}
