@@ -84,6 +84,7 @@ namespace SI.Tests
 		[InlineData(new[] { "-profile", "SA2" }, "SA2")]
 		[InlineData(new[] { "/profile:SA3" }, "SA3")]
 		[InlineData(new[] { "-profile", "\"My Bench\"" }, "My Bench")]
+		[InlineData(new[] { "-profile", "Bench:2" }, "Bench:2")]
 		public void ProfileSwitchGivesTheName(string[] args, string expected)
 		{
 			Assert.Equal(expected, new Arguments(args)["profile"]);

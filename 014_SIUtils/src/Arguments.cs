@@ -42,6 +42,10 @@ namespace SIUtils {
 		  // Look for new parameters (-,/ or --) and a
           // possible enclosed value (=,:)
 		      Parts = Spliter.Split(s, 3);
+		      // A word that does not start with a switch is a value as a whole, even with a ':'
+		      // or '=' in it (such as C:\Temp).
+		      if (Parts[0].Length > 0)
+		          Parts = new string[] { s };
 
 		      switch (Parts.Length) {
 				// Found a value (for the last parameter 

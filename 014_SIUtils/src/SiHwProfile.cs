@@ -40,7 +40,7 @@ namespace SIUtils {
 		/// </summary>
 		public static void readProfile(string filename, out SiDeviceProfile[] devs, out int port) {
 			XmlSerializer serializer = new XmlSerializer(typeof(SiHwProfile));
-			FileStream fs = new FileStream(filename, FileMode.Open);
+			FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
 			try {
 				SiHwProfile profile = (SiHwProfile) serializer.Deserialize(fs);
 				devs =  profile.devices;
