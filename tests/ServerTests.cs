@@ -193,6 +193,26 @@ namespace SI.Tests
 			Assert.Equal("FlatnessAlignment", status.CurrentAlignment);
 			Assert.Equal(StatusReporter.Instance.GetAligning(), status.Aligning);
 			Assert.Empty(status.ConstructionErrors);
+
+			// A status handler that throws leaves the reporter free for other threads.
+			StatusReporter reporter = StatusReporter.Instance;
+			StatusReporter.__Delegate_OnStatusUpdate failing = delegate { throw new InvalidOperationException(); };
+			reporter.OnStatusUpdate += failing;
+			try
+			{
+				Assert.Throws<InvalidOperationException>(() => reporter.SignalStatusUpdate());
+			}
+			finally
+			{
+				reporter.OnStatusUpdate -= failing;
+			}
+			Thread other = new Thread(reporter.SignalStatusUpdate);
+			other.IsBackground = true;
+			other.Start();
+			bool freed = other.Join(5000);
+			if (!freed)
+				Monitor.Exit(reporter);
+			Assert.True(freed);
 		}
 
 		[Fact]

@@ -321,14 +321,19 @@ using Agilent.Physics;
 
 		/// <summary>
 		/// Takes the same lock the synchronized raise uses, so an update cannot interleave with
-		/// subscribe or unsubscribe; an exception from a handler skips Exit and leaves the lock
-		/// held by this thread.
+		/// subscribe or unsubscribe; the lock is released even when a handler throws.
 		/// </summary>
 		public void SignalStatusUpdate()
 		{
 			System.Threading.Monitor.Enter(this);
-			raise_OnStatusUpdate();
-			System.Threading.Monitor.Exit(this);
+			try
+			{
+				raise_OnStatusUpdate();
+			}
+			finally
+			{
+				System.Threading.Monitor.Exit(this);
+			}
 		}
 
 	}
