@@ -104,6 +104,11 @@ namespace Agilent.Physics
             m_message = "Exception: Request type \"" + type + "\" is not valid.";
         }
 
+        public override string Message
+        {
+            get { return m_message; }
+        }
+
     }
     /// <summary>
     /// Thrown when RemotingServices.Connect returns null.
@@ -115,6 +120,11 @@ namespace Agilent.Physics
         public InvalidServerLocationException (string url)
         {
             m_message = "Exception: Server location \"" + url + "\" is not valid.";
+        }
+
+        public override string Message
+        {
+            get { return m_message; }
         }
 
     }

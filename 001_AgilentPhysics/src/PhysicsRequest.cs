@@ -175,29 +175,34 @@ namespace Agilent.Physics
             // open the file with the stream reader
             streamReader = File.OpenText(filename);
 
-            // Read lines from the file, if null is returned we're at end of file
-            String line;
-            while (((line = streamReader.ReadLine()) != null))
+            try
             {
-                // split the line into name=value
-                Regex regexp = new Regex("(?<name>.+)=(?<value>.+)", RegexOptions.IgnoreCase);
-
-                // put the matches into groups
-                Match match = regexp.Match(line);
-                if (match.Success)
+                // Read lines from the file, if null is returned we're at end of file
+                String line;
+                while (((line = streamReader.ReadLine()) != null))
                 {
-                    // The variable name should match the first property 
-                    string name = match.Result("${name}");
-                    // The variable value needs to be converted to the correct type
-                    string val = match.Result("${value}");
+                    // split the line into name=value
+                    Regex regexp = new Regex("(?<name>.+)=(?<value>.+)", RegexOptions.IgnoreCase);
 
-                    // Call the property setter with the converted value
-                    ParsePropertyFromString(name, val);
+                    // put the matches into groups
+                    Match match = regexp.Match(line);
+                    if (match.Success)
+                    {
+                        // The variable name should match the first property 
+                        string name = match.Result("${name}");
+                        // The variable value needs to be converted to the correct type
+                        string val = match.Result("${value}");
+
+                        // Call the property setter with the converted value
+                        ParsePropertyFromString(name, val);
+                    }
                 }
             }
-
-            // close it all
-            streamReader.Close();
+            finally
+            {
+                // close it all, also when a value does not parse
+                streamReader.Close();
+            }
         }
         
         public event BaseCompleteEventHandler BaseComplete
