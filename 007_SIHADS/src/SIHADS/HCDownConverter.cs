@@ -123,7 +123,7 @@ namespace SIHADS {
         // The IF correction applies only when the configured IF is above 3e8 Hz.
         if (correctIFFreq()) {
           if ((freq >= (2.14 * 1.0E+07)) &&
-              (freq < (m_lowBand)))
+              (freq <= (m_lowBand)))
           {
             // Example: 1.0e9 Hz is tuned as 1.0e9 - 2.14e7 = 9.786e8 Hz, and the corrected IF
             // becomes 300e6 Hz.
