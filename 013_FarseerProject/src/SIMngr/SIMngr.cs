@@ -294,10 +294,9 @@ namespace SIMngr
 				if (comboBoxProfile.Text != string.Empty)
 				{
 					// The profile name is wrapped in double quotes so names with spaces stay one
-					// argument, and embedded quotes are escaped with a backslash. The relative
-					// path ".\\SI.exe" resolves against the current working directory, not this
-					// executable's folder.
-					System.Diagnostics.Process.Start(".\\SI.exe", "-profile \""+comboBoxProfile.Text.Replace("\"", "\\\"") + "\"");
+					// argument, and embedded quotes are escaped with a backslash. SI.exe is the one
+					// beside this program; it keeps this working directory and its profiles.
+					System.Diagnostics.Process.Start(Path.Combine(Application.StartupPath, "SI.exe"), "-profile \""+comboBoxProfile.Text.Replace("\"", "\\\"") + "\"");
 				}
 				else
 					DialogResult = DialogResult.None;
@@ -423,12 +422,12 @@ namespace SIMngr
 
 				if (current != string.Empty)
 				{
-					selectedIndex = comboBoxProfile.FindString(current);
+					selectedIndex = comboBoxProfile.FindStringExact(current);
 					if (selectedIndex == -1)
 						selectedIndex = 0;
 
-					// When a name is given, FindString matches the first entry that starts with
-					// it, not an exact match; an unknown name falls back to the first profile.
+					// When a name is given, the entry of exactly that name is selected; an unknown
+					// name falls back to the first profile.
 					comboBoxProfile.SelectedIndex = selectedIndex;
 				}			
 				// Setting SelectedIndex raises SelectedIndexChanged, which reloads the labels and
