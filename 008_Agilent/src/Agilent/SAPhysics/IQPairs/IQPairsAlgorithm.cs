@@ -13,8 +13,8 @@ namespace Agilent.SAPhysics.IQPairs
     /* Protected Data */
     protected Hashtable			m_WaitForTriggerEventsHT;
 		/// <summary>
-		/// Like the other handler tables, these are created lazily by the add methods, so removing
-		/// a handler before any add hits a null table.
+		/// Like the other handler tables, these are created lazily by the add methods, so before any
+		/// add there is nothing to remove.
 		/// </summary>
 		protected Hashtable			m_TriggeredEventsHT;
 		protected Hashtable			m_CompleteEventsHT;
