@@ -159,14 +159,9 @@ namespace Agilent.SAPhysics.Alignment
 
 			bool equalsVal = true;
 			equalsVal &= (this.EvalOnly == cparams.EvalOnly);
-			if ( Data != null || cparams.Data != null )
-			{
-				equalsVal &= Object.Equals(this.Data, cparams.Data);
-			}
-			if ( AlignmentHeader != null || cparams.AlignmentHeader != null )
-			{
-				equalsVal &= Object.Equals(this.AlignmentHeader, cparams.AlignmentHeader);
-			}
+			// Object.Equals takes nulls on either side, so no null check is needed.
+			equalsVal &= Object.Equals(this.Data, cparams.Data);
+			equalsVal &= Object.Equals(this.AlignmentHeader, cparams.AlignmentHeader);
 			return equalsVal;
 		}
 

@@ -849,9 +849,10 @@ namespace Agilent.SAPhysics.IQPairs
         }
 
         /// <summary>
-        /// XOR of every compared field's hash, so equal instances give equal hashes. XOR is order-free, and two equal field hashes
-        /// cancel, so for example two bool settings that are both true add nothing, and swapping
-        /// values between same-typed fields leaves the hash unchanged.
+        /// XOR of every compared field's hash, so equal instances give equal hashes. XOR is
+        /// order-free, and two equal field hashes cancel, so for example two bool settings that
+        /// are both true add nothing, and swapping values between same-typed fields leaves the
+        /// hash unchanged.
         /// </summary>
         public override int GetHashCode()
         {
